@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
 
-internal class Module
+internal partial class Module
 {
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -14,25 +14,28 @@ internal class Module
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe std._Lockit* LockitConstruct(std._Lockit* p0, int p1);
 
+	[DllImport("libc")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int rand();
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern uint timeGetTime();
+	public static uint timeGetTime() => Windows.timeGetTime();
 
+	[DllImport("libc", EntryPoint = "malloc")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe void* @new(uint p0);
 
+	[DllImport("libc", EntryPoint = "free")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe void delete(void* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe int DefWindowProcA(HWND__* p0, uint p1, uint p2, int p3);
+	public static unsafe int DefWindowProcA(HWND__* p0, uint p1, uint p2, int p3) => Windows.DefWindowProcA(p0, p1, p2, p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -52,11 +55,11 @@ internal class Module
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe int DeleteObject(void* p0);
+	public static unsafe int DeleteObject(void* p0) => Gdi.DeleteObject(p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe int DeleteDC(HDC__* p0);
+	public static unsafe int DeleteDC(HDC__* p0) => Gdi.DeleteDC(p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -68,11 +71,11 @@ internal class Module
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void Sleep(uint p0);
+	public static void Sleep(uint p0) => Windows.Sleep(p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe int ReleaseDC(HWND__* p0, HDC__* p1);
+	public static unsafe int ReleaseDC(HWND__* p0, HDC__* p1) => Gdi.ReleaseDC(p0, p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -88,11 +91,11 @@ internal class Module
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe void* SelectObject(HDC__* p0, void* p1);
+	public static unsafe void* SelectObject(HDC__* p0, void* p1) => Gdi.SelectObject(p0, p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe HDC__* CreateCompatibleDC(HDC__* p0);
+	public static unsafe HDC__* CreateCompatibleDC(HDC__* p0) => Gdi.CreateCompatibleDC(p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -100,20 +103,22 @@ internal class Module
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe HDC__* GetDC(HWND__* p0);
+	public static unsafe HDC__* GetDC(HWND__* p0) => Gdi.GetDC(p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe int SetWindowPos(HWND__* p0, HWND__* p1, int p2, int p3, int p4, int p5, uint p6);
+	public static unsafe int SetWindowPos(HWND__* p0, HWND__* p1, int p2, int p3, int p4, int p5, uint p6) => Windows.SetWindowPos(p0, p1, p2, p3, p4, p5, p6);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe uint mciSendStringA(sbyte* p0, sbyte* p1, uint p2, HWND__* p3);
 
+	[DllImport("libc")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe int time(int* p0);
 
+	[DllImport("libc")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void srand(uint p0);
@@ -124,7 +129,7 @@ internal class Module
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe int D3DXCreateTextureFromFileExA(IDirect3DDevice9* p0, sbyte* p1, uint p2, uint p3, uint p4, uint p5, int p6, int p7, uint p8, uint p9, uint p10, _D3DXIMAGE_INFO* p11, tagPALETTEENTRY* p12, IDirect3DTexture9** p13);
+	public static unsafe int D3DXCreateTextureFromFileExA(IDirect3DDevice9* p0, sbyte* p1, uint p2, uint p3, uint p4, uint p5, int p6, int p7, uint p8, uint p9, uint p10, _D3DXIMAGE_INFO* p11, tagPALETTEENTRY* p12, IDirect3DTexture9** p13) => Direct3D.D3DXCreateTextureFromFileExA(p0, p1, p2, p3, p4, p5, p6, p7, p8, p9, p10, p11, p12, p13);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -154,6 +159,7 @@ internal class Module
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe void MutexDestroy(std._Mutex* p0);
 
+	[DllImport("libc")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe void* memcpy(void* p0, void* p1, uint p2);
@@ -166,6 +172,7 @@ internal class Module
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe void StringThrowOutOfRange(std._String_base* p0);
 
+	[DllImport("libc")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe uint strlen(sbyte* p0);
@@ -197,6 +204,7 @@ internal class Module
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe exception* ExceptionConstruct(exception* p0, exception* p1);
 
+	[DllImport("libc")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe void* memmove(void* p0, void* p1, uint p2);
@@ -239,6 +247,7 @@ internal class Module
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe void* NewArrayDebug(uint p0, std._DebugHeapTag_t* p1, sbyte* p2, int p3);
 
+	[DllImport("libc")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe void free(void* p0);
@@ -293,6 +302,7 @@ internal class Module
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe lconv* localeconv();
 
+	[DllImport("libc")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe void* memset(void* p0, int p1, uint p2);
@@ -307,19 +317,19 @@ internal class Module
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe uint SetDIBColorTable(HDC__* p0, uint p1, uint p2, tagRGBQUAD* p3);
+	public static unsafe uint SetDIBColorTable(HDC__* p0, uint p1, uint p2, tagRGBQUAD* p3) => Gdi.SetDIBColorTable(p0, p1, p2, p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe HBITMAP__* CreateDIBSection(HDC__* p0, tagBITMAPINFO* p1, uint p2, void** p3, void* p4, uint p5);
+	public static unsafe HBITMAP__* CreateDIBSection(HDC__* p0, tagBITMAPINFO* p1, uint p2, void** p3, void* p4, uint p5) => Gdi.CreateDIBSection(p0, p1, p2, p3, p4, p5);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe int StretchBlt(HDC__* p0, int p1, int p2, int p3, int p4, HDC__* p5, int p6, int p7, int p8, int p9, uint p10);
+	public static unsafe int StretchBlt(HDC__* p0, int p1, int p2, int p3, int p4, HDC__* p5, int p6, int p7, int p8, int p9, uint p10) => Gdi.StretchBlt(p0, p1, p2, p3, p4, p5, p6, p7, p8, p9, p10);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe int DirectSoundCreate8(_GUID* p0, IDirectSound8** p1, IUnknown* p2);
+	public static unsafe int DirectSoundCreate8(_GUID* p0, IDirectSound8** p1, IUnknown* p2) => DirectSound.DirectSoundCreate8(p0, p1, p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -411,7 +421,7 @@ internal class Module
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe int ShowWindow(HWND__* p0, int p1);
+	public static unsafe int ShowWindow(HWND__* p0, int p1) => Windows.ShowWindow(p0, p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -419,11 +429,11 @@ internal class Module
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe HWND__* CreateWindowExA(uint p0, sbyte* p1, sbyte* p2, uint p3, int p4, int p5, int p6, int p7, HWND__* p8, HMENU__* p9, HINSTANCE__* p10, void* p11);
+	public static unsafe HWND__* CreateWindowExA(uint p0, sbyte* p1, sbyte* p2, uint p3, int p4, int p5, int p6, int p7, HWND__* p8, HMENU__* p9, HINSTANCE__* p10, void* p11) => Windows.CreateWindowExA(p0, p1, p2, p3, p4, p5, p6, p7, p8, p9, p10, p11);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe ushort RegisterClassExA(tagWNDCLASSEXA* p0);
+	public static unsafe ushort RegisterClassExA(tagWNDCLASSEXA* p0) => Windows.RegisterClassExA(p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -435,19 +445,19 @@ internal class Module
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void PostQuitMessage(int p0);
+	public static void PostQuitMessage(int p0) => Windows.PostQuitMessage(p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe int DispatchMessageA(tagMSG* p0);
+	public static unsafe int DispatchMessageA(tagMSG* p0) => Windows.DispatchMessageA(p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe int PeekMessageA(tagMSG* p0, HWND__* p1, uint p2, uint p3, uint p4);
+	public static unsafe int PeekMessageA(tagMSG* p0, HWND__* p1, uint p2, uint p3, uint p4) => Windows.PeekMessageA(p0, p1, p2, p3, p4);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe IDirect3D9* Direct3DCreate9(uint p0);
+	public static unsafe IDirect3D9* Direct3DCreate9(uint p0) => Direct3D.Direct3DCreate9(p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -797,6 +807,7 @@ internal class Module
 
 	public static unsafe void* MyFrameDelete(MyFrame* self, uint flags)
 	{
+		MyFrameDestroy(self);
 		tf((jlib.DxFrame*)self);
 		if ((flags & 1) != 0)
 		{
@@ -3074,7 +3085,7 @@ internal class Module
 			{
 				*(int*)((byte*)self + 52) = *(int*)((byte*)self + 52) % 4;
 				*(int*)((byte*)self + 52) = *(int*)((byte*)self + 52) + 1;
-				if (*(int*)((byte*)self + 60) != 6)
+				if (*(int*)((byte*)self + 56) != 6)
 				{
 					if (*(int*)((byte*)self + 52) == 1)
 					{
@@ -3204,7 +3215,7 @@ internal class Module
 
 	public static unsafe void MapSet(C_map* map, int x, int y, int code)
 	{
-		if (x < 20 && x >= 0 && y >= 0 && y < 20)
+		if (x < 10 && x >= 0 && y >= 0 && y < 20)
 		{
 			*(int*)((byte*)map + y * 44 + x * 4) = code;
 		}
@@ -3321,7 +3332,7 @@ internal class Module
 					if ((MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) >= 1 && MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) < 99) || *(int*)((byte*)self + 56) == 19)
 					{
 						*(int*)((byte*)self + 44) = 0;
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
+						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
 					}
 					break;
 				case 5:
