@@ -328,9 +328,10 @@ internal partial class Module
 		EnemyListEnd(enemies, &enemyEnd);
 		for (EnemyListBegin(enemies, &enemyAt); *(int*)(&enemyAt) != *(int*)(&enemyEnd); EnemyIterIncrement(&enemyAt))
 		{
-			if (*(int*)((byte*)EnemyIterArrow(&enemyAt) + 48) != 6)
+			Enemy* enemy = EnemyIterArrow(&enemyAt);
+			if (*(int*)((byte*)enemy + 48) != 6)
 			{
-				MyFrameDrawSprite(self, (OBJ*)EnemyIterArrow(&enemyAt));
+				MyFrameDrawSprite(self, (OBJ*)enemy);
 			}
 		}
 		MyFrameDrawSprite(self, (OBJ*)((byte*)thrower + 8));

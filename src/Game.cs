@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 // The game's own members that the module calls: the field, the fire's off-screen, sprites, the thrower and sound.

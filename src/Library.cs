@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices;
 
 // The C++ library's constants and internals that the module calls: strings, stream buffers, locales, vectors and lists.
 internal partial class Module

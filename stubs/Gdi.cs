@@ -31,7 +31,7 @@ internal static unsafe class Gdi
 
 	internal static HDC__* GetDC(HWND__* hwnd) => (HDC__*)Add(new Dc());
 
-	internal static int ReleaseDC(HWND__* hwnd, HDC__* dc) => (Objects.TryGetValue((IntPtr)dc, out object record) && record is Dc && Objects.Remove((IntPtr)dc)) ? 1 : 0;
+	internal static int ReleaseDC(HWND__* hwnd, HDC__* dc) => DeleteDC(dc);
 
 	internal static HDC__* CreateCompatibleDC(HDC__* dc) => (HDC__*)Add(new Dc());
 
@@ -52,7 +52,7 @@ internal static unsafe class Gdi
 		{
 			return 0u;
 		}
-		for (uint i = 0u; i < count && start + i < 256u; i++)
+		for (uint i = 0u; i < count; i++)
 		{
 			bitmap.Palette[start + i] = ((uint*)colours)[i];
 		}
