@@ -263,6 +263,11 @@ internal partial class Module
 		{
 			*((byte*)thrower + 125) = 0;
 			int column = ((int)(*(float*)((byte*)thrower + 8)) - 63) / 32;
+			int width = (int)(*(float*)((byte*)thrower + 136)) / 32;
+			if (column > 10 - width)
+			{
+				column = 10 - width;
+			}
 			BLOCK block = default(BLOCK);
 			BlockConstruct(&block);
 			memcpy(&block, (byte*)thrower + 128, 40u);

@@ -45,6 +45,29 @@ public unsafe class FrameTests
 	}
 
 	[Fact]
+	public void AWideBlockThrownAtTheRightEdgeFallsInsideTheField()
+	{
+		MyFrame* frame = Start();
+		Throw* thrower = *(Throw**)((byte*)frame + 128);
+		for (int i = 0; i < 9; i++)
+		{
+			Key(frame, 39u);
+		}
+		Module.ThrowStart(thrower, 3);
+		for (int i = 0; i < 400; i++)
+		{
+			Module.MyFrameUpdateHook(frame);
+		}
+		Assert.Equal(0, *(int*)((byte*)frame + 132));
+		for (int column = 7; column < 10; column++)
+		{
+			Assert.Equal(3, Module.MapGet(Module.pw, column, 19));
+		}
+		Assert.Equal(1, Module.MapGet(Module.pw, 10, 0));
+		Module.MyFrameDelete(frame, 1u);
+	}
+
+	[Fact]
 	public void AFullColumnEndsTheRoundAndEmptiesTheField()
 	{
 		MyFrame* frame = Start();
