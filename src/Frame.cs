@@ -112,7 +112,7 @@ internal partial class Module
 		return ((delegate*<jlib.DxFrame*, HWND__*, uint, uint, int, int>)(*(void***)CurrentFrame)[3])(CurrentFrame, hwnd, iMsg, wParam, lParam);
 	}
 
-	public static unsafe void tf(jlib.DxFrame* self)
+	public static unsafe void DxFrameDestroy(jlib.DxFrame* self)
 	{
 		UnknownRelease((IUnknown**)((byte*)self + 60));
 		UnknownRelease((IUnknown**)((byte*)self + 56));
@@ -155,8 +155,8 @@ internal partial class Module
 		SoundBufferDelete(*(SoundBuffer**)((byte*)self + 112), 1u);
 		MusicObjectDestroy((MusicObject*)((byte*)self + 116));
 		ThrowDelete(*(Throw**)((byte*)self + 128), 1u);
-		delete(pw);
-		pw = null;
+		delete(Map);
+		Map = null;
 	}
 
 	public static unsafe void MyFrameInitHook(MyFrame* self)
@@ -164,7 +164,7 @@ internal partial class Module
 		IDirect3DDevice9* device = *(IDirect3DDevice9**)((byte*)self + 60);
 		jlib.Control* control = (jlib.Control*)((byte*)self + 4);
 		srand((uint)time(null));
-		pw = MapConstruct((C_map*)@new(924u));
+		Map = MapConstruct((C_map*)@new(924u));
 		std.at* textures = (std.at*)((byte*)self + 64);
 		IDirect3DTexture9* none = null;
 		if (TextureVectorBuy(textures, 20u))
@@ -203,7 +203,7 @@ internal partial class Module
 	public static unsafe void MyFrameNewRound(MyFrame* self)
 	{
 		Throw* thrower = *(Throw**)((byte*)self + 128);
-		MapReset(pw);
+		MapReset(Map);
 		EnemyListClear((std.r*)((byte*)self + 80));
 		BlockListClear((std.s*)((byte*)self + 92));
 		Enemy enemy = default(Enemy);
@@ -212,7 +212,7 @@ internal partial class Module
 		*(float*)((byte*)(&enemy) + 4) = 713f;
 		*(float*)((byte*)(&enemy) + 8) = 32f;
 		*(float*)((byte*)(&enemy) + 12) = 32f;
-		aik((OBJ*)(&enemy), 1f, 1f, 5);
+		ObjSetTexture((OBJ*)(&enemy), 1f, 1f, 5);
 		*(int*)((byte*)(&enemy) + 56) = 19;
 		EnemyListPushBack((std.r*)((byte*)self + 80), &enemy);
 		*(float*)((byte*)thrower + 8) = 63f;
@@ -294,7 +294,7 @@ internal partial class Module
 		for (EnemyListBegin(enemies, &enemyAt); *(int*)(&enemyAt) != *(int*)(&enemyEnd); EnemyIterIncrement(&enemyAt))
 		{
 			Enemy* enemy = EnemyIterArrow(&enemyAt);
-			int cell = MapGet(pw, *(int*)((byte*)enemy + 52), *(int*)((byte*)enemy + 56));
+			int cell = MapGet(Map, *(int*)((byte*)enemy + 52), *(int*)((byte*)enemy + 56));
 			if (*(int*)((byte*)enemy + 48) < 5 && cell >= 1 && cell < 99)
 			{
 				*(int*)((byte*)enemy + 48) = 5;

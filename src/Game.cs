@@ -3,12 +3,12 @@ using System.Runtime.InteropServices;
 // The game's own members that the module calls: the field, the fire's off-screen, sprites, the thrower and sound.
 internal partial class Module
 {
-	public static unsafe C_map* pw;
+	public static unsafe C_map* Map;
 
-	public static int ph;
+	public static int ThrowTicks;
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static unsafe bool ago(CCreateFire* self, int width, int height)
+	public static unsafe bool FireCreateBuffer(CCreateFire* self, int width, int height)
 	{
 		HDC__* dc = CreateCompatibleDC(null);
 		tagBITMAPINFO info = default(tagBITMAPINFO);
@@ -43,7 +43,7 @@ internal partial class Module
 		return true;
 	}
 
-	public static unsafe void agv(CCreateFire* self, int x, int y, int life)
+	public static unsafe void FireDrawParticle(CCreateFire* self, int x, int y, int life)
 	{
 		int width = *(int*)((byte*)self + 16);
 		if (x >= 0 && x < width && y >= 0 && y < *(int*)((byte*)self + 20))
@@ -54,33 +54,33 @@ internal partial class Module
 		}
 	}
 
-	public static unsafe void aik(OBJ* self, float right, float bottom, int texture)
+	public static unsafe void ObjSetTexture(OBJ* self, float right, float bottom, int texture)
 	{
 		*(float*)((byte*)self + 28) = right;
 		*(float*)((byte*)self + 32) = bottom;
 		*(int*)((byte*)self + 36) = texture;
 	}
 
-	public static unsafe void ahw(Enemy* self)
+	public static unsafe void ThrowSetHeldSprite(Throw* self)
 	{
 		int shape = *(int*)((byte*)self + 56);
 		OBJ* held = (OBJ*)((byte*)self + 128);
 		*(float*)((byte*)held + 8) = (shape == 3) ? 96f : ((shape < 3) ? 64f : 32f);
 		*(float*)((byte*)held + 12) = (shape == 6) ? 96f : 32f;
-		aik(held, 1f, 1f, 13 + shape);
+		ObjSetTexture(held, 1f, 1f, 13 + shape);
 	}
 
-	public static unsafe void ahy(Enemy* self)
+	public static unsafe void ThrowDestroy(Throw* self)
 	{
 	}
 
-	public static unsafe void aha(SoundObject* self)
+	public static unsafe void SoundObjectRelease(SoundObject* self)
 	{
 		UnknownRelease((IUnknown**)((byte*)self + 4));
 		UnknownRelease((IUnknown**)self);
 	}
 
-	public static unsafe void ahk(SoundBuffer* self)
+	public static unsafe void SoundBufferRelease(SoundBuffer* self)
 	{
 		if (*(IDirectSoundBuffer8***)self != null)
 		{
@@ -88,7 +88,7 @@ internal partial class Module
 		}
 	}
 
-	public static unsafe void ahs(MusicObject* self)
+	public static unsafe void MusicObjectRelease(MusicObject* self)
 	{
 		UnknownRelease((IUnknown**)((byte*)self + 8));
 		UnknownRelease((IUnknown**)((byte*)self + 4));

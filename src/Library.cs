@@ -4,52 +4,52 @@ using System.Runtime.CompilerServices;
 // The C++ library's constants and internals that the module calls: strings, stream buffers, locales, vectors and lists.
 internal partial class Module
 {
-	public static readonly uint ho = uint.MaxValue;
+	public static readonly uint StringNpos = uint.MaxValue;
 
-	public static readonly uint iy = uint.MaxValue;
+	public static readonly uint DebugStringNpos = uint.MaxValue;
 
 	public static readonly int _BADOFF = -1;
 
 	public static readonly long _Fpz;
 
-	public static readonly int ip;
+	public static readonly int _Stz;
 
-	public static unsafe void aag(std.c* self, uint _Newsize)
+	public static unsafe void StringEos(std.c* self, uint _Newsize)
 	{
 		*(uint*)((byte*)self + 20) = _Newsize;
 		*(StringPtr(self) + _Newsize) = 0;
 	}
 
-	public static unsafe void aak(std.aj* self, uint _Newsize)
+	public static unsafe void DebugStringEos(std.aj* self, uint _Newsize)
 	{
 		*(uint*)((byte*)self + 20) = _Newsize;
 		*(DebugStringPtr(self) + _Newsize) = 0;
 	}
 
 	[SpecialName]
-	public static unsafe std.c* tq(std.c* self)
+	public static unsafe std.c* StringConstruct(std.c* self)
 	{
 		StringTidy(self, false, 0u);
 		return self;
 	}
 
 	[SpecialName]
-	public static unsafe std.c* tq(std.c* self, int _Ptr)
+	public static unsafe std.c* StringConstruct(std.c* self, int _Ptr)
 	{
-		tq(self);
+		StringConstruct(self);
 		StringAssign(self, (sbyte*)_Ptr);
 		return self;
 	}
 
 	[SpecialName]
-	public static unsafe std.aj* ty(std.aj* self, std.aj* _Right)
+	public static unsafe std.aj* DebugStringConstruct(std.aj* self, std.aj* _Right)
 	{
 		DebugStringTidy(self, false, 0u);
-		DebugStringAssign(self, _Right, 0u, iy);
+		DebugStringAssign(self, _Right, 0u, DebugStringNpos);
 		return self;
 	}
 
-	public static unsafe std.c* wp(std.c* self, sbyte* _Ptr, uint _Count)
+	public static unsafe std.c* StringAssign(std.c* self, sbyte* _Ptr, uint _Count)
 	{
 		if (StringInside(self, _Ptr))
 		{
@@ -58,18 +58,18 @@ internal partial class Module
 		if (StringGrow(self, _Count, false))
 		{
 			CharCopy(StringPtr(self), _Ptr, _Count);
-			aag(self, _Count);
+			StringEos(self, _Count);
 		}
 		return self;
 	}
 
-	public static unsafe std.c* act(std.c* self, sbyte* _Ptr, uint _Count)
+	public static unsafe std.c* StringAppend(std.c* self, sbyte* _Ptr, uint _Count)
 	{
 		if (StringInside(self, _Ptr))
 		{
 			return StringAppend(self, self, (uint)(_Ptr - StringPtr(self)), _Count);
 		}
-		if (ho - *(uint*)((byte*)self + 20) <= _Count)
+		if (StringNpos - *(uint*)((byte*)self + 20) <= _Count)
 		{
 			StringThrowLengthError((std._String_base*)self);
 		}
@@ -77,12 +77,12 @@ internal partial class Module
 		if (0u < _Count && StringGrow(self, newSize, false))
 		{
 			CharCopy(StringPtr(self) + *(uint*)((byte*)self + 20), _Ptr, _Count);
-			aag(self, newSize);
+			StringEos(self, newSize);
 		}
 		return self;
 	}
 
-	public static unsafe void acx(std.c* self, uint _Newsize, uint _Oldlen)
+	public static unsafe void StringReallocate(std.c* self, uint _Newsize, uint _Oldlen)
 	{
 		uint reserved = *(uint*)((byte*)self + 24);
 		uint newReserved = _Newsize | 15u;
@@ -102,96 +102,96 @@ internal partial class Module
 		StringTidy(self, true, 0u);
 		*(sbyte**)((byte*)self + 4) = storage;
 		*(uint*)((byte*)self + 24) = newReserved;
-		aag(self, _Oldlen);
+		StringEos(self, _Oldlen);
 	}
 
-	public static unsafe void ada(std.aj* self, uint _Newsize, uint _Oldlen)
+	public static unsafe void DebugStringReallocate(std.aj* self, uint _Newsize, uint _Oldlen)
 	{
-		acx((std.c*)self, _Newsize, _Oldlen);
+		StringReallocate((std.c*)self, _Newsize, _Oldlen);
 	}
 
-	public static unsafe sbyte* xh(std.aq* self)
+	public static unsafe sbyte* StreambufEback(std.aq* self)
 	{
 		return **(sbyte***)((byte*)self + 16);
 	}
 
-	public static unsafe sbyte* xi(std.aq* self)
+	public static unsafe sbyte* StreambufGptr(std.aq* self)
 	{
 		return **(sbyte***)((byte*)self + 32);
 	}
 
-	public static unsafe sbyte* xj(std.aq* self)
+	public static unsafe sbyte* StreambufPbase(std.aq* self)
 	{
 		return **(sbyte***)((byte*)self + 20);
 	}
 
-	public static unsafe sbyte* xk(std.aq* self)
+	public static unsafe sbyte* StreambufPptr(std.aq* self)
 	{
 		return **(sbyte***)((byte*)self + 36);
 	}
 
-	public static unsafe sbyte* xl(std.aq* self)
+	public static unsafe sbyte* StreambufEgptr(std.aq* self)
 	{
-		return xi(self) + **(int**)((byte*)self + 48);
+		return StreambufGptr(self) + **(int**)((byte*)self + 48);
 	}
 
-	public static unsafe void xm(std.aq* self, int _Off)
+	public static unsafe void StreambufGbump(std.aq* self, int _Off)
 	{
 		**(int**)((byte*)self + 48) -= _Off;
 		**(sbyte***)((byte*)self + 32) += _Off;
 	}
 
-	public static unsafe void xn(std.aq* self, sbyte* _First, sbyte* _Next, sbyte* _Last)
+	public static unsafe void StreambufSetg(std.aq* self, sbyte* _First, sbyte* _Next, sbyte* _Last)
 	{
 		**(sbyte***)((byte*)self + 16) = _First;
 		**(sbyte***)((byte*)self + 32) = _Next;
 		**(int**)((byte*)self + 48) = (int)(_Last - _Next);
 	}
 
-	public static unsafe sbyte* xo(std.aq* self)
+	public static unsafe sbyte* StreambufEpptr(std.aq* self)
 	{
-		return xk(self) + **(int**)((byte*)self + 52);
+		return StreambufPptr(self) + **(int**)((byte*)self + 52);
 	}
 
-	public static unsafe void xq(std.aq* self, int _Off)
+	public static unsafe void StreambufPbump(std.aq* self, int _Off)
 	{
 		**(int**)((byte*)self + 52) -= _Off;
 		**(sbyte***)((byte*)self + 36) += _Off;
 	}
 
-	public static unsafe void xr(std.aq* self, sbyte* _First, sbyte* _Last)
+	public static unsafe void StreambufSetp(std.aq* self, sbyte* _First, sbyte* _Last)
 	{
-		xr(self, _First, _First, _Last);
+		StreambufSetp(self, _First, _First, _Last);
 	}
 
-	public static unsafe void xr(std.aq* self, sbyte* _First, sbyte* _Next, sbyte* _Last)
+	public static unsafe void StreambufSetp(std.aq* self, sbyte* _First, sbyte* _Next, sbyte* _Last)
 	{
 		**(sbyte***)((byte*)self + 20) = _First;
 		**(sbyte***)((byte*)self + 36) = _Next;
 		**(int**)((byte*)self + 52) = (int)(_Last - _Next);
 	}
 
-	public static unsafe std.c* zo(std.ba* self, std.c* result)
+	public static unsafe std.c* StringbufStr(std.ba* self, std.c* result)
 	{
 		std.aq* buffer = (std.aq*)self;
-		tq(result);
-		if ((*(int*)((byte*)self + 64) & 2) == 0 && xk(buffer) != null)
+		StringConstruct(result);
+		if ((*(int*)((byte*)self + 64) & 2) == 0 && StreambufPptr(buffer) != null)
 		{
 			sbyte* high = (sbyte*)(*(int*)((byte*)self + 60));
-			if (high < xk(buffer))
+			if (high < StreambufPptr(buffer))
 			{
-				high = xk(buffer);
+				high = StreambufPptr(buffer);
 			}
-			wp(result, xj(buffer), (uint)(high - xj(buffer)));
+			StringAssign(result, StreambufPbase(buffer), (uint)(high - StreambufPbase(buffer)));
 		}
-		else if ((*(int*)((byte*)self + 64) & 4) == 0 && xi(buffer) != null)
+		else if ((*(int*)((byte*)self + 64) & 4) == 0 && StreambufGptr(buffer) != null)
 		{
-			wp(result, xh(buffer), (uint)(xl(buffer) - xh(buffer)));
+			StringAssign(result, StreambufEback(buffer), (uint)(StreambufEgptr(buffer) - StreambufEback(buffer)));
 		}
 		return result;
 	}
 
-	public static unsafe void wa(std.ag* self)
+	public static unsafe void StringStreamDestroy(std.ag* self)
 	{
 		std.ba* buffer = (std.ba*)((byte*)self - 72);
 		StringbufTidy(buffer);
@@ -199,26 +199,26 @@ internal partial class Module
 		MutexDestroy((std._Mutex*)((byte*)buffer + 4));
 	}
 
-	public static unsafe void ua(std.l* self)
+	public static unsafe void OstreamDestroy(std.l* self)
 	{
 	}
 
-	public static unsafe void ud(std.ap* self)
+	public static unsafe void IosDestroy(std.ap* self)
 	{
 		IosBaseDestroy((std.ios_base*)self);
 	}
 
-	public static unsafe sbyte adb(std.ap* self, int _Byte)
+	public static unsafe sbyte IosWiden(std.ap* self, int _Byte)
 	{
 		return (sbyte)_Byte;
 	}
 
-	public static unsafe void rk(int _Facet)
+	public static unsafe void FacetIncref(int _Facet)
 	{
 		(*(uint*)((byte*)_Facet + 4))++;
 	}
 
-	public static unsafe std.locale.facet* rl(int _Facet)
+	public static unsafe std.locale.facet* FacetDecref(int _Facet)
 	{
 		uint* refs = (uint*)((byte*)_Facet + 4);
 		if (0u < *refs && *refs < uint.MaxValue)
@@ -228,7 +228,7 @@ internal partial class Module
 		return (*refs == 0u) ? (std.locale.facet*)_Facet : null;
 	}
 
-	public static unsafe void aef(std.locale.facet* _Facet)
+	public static unsafe void FacetDelete(std.locale.facet* _Facet)
 	{
 		if (_Facet != null)
 		{
@@ -236,17 +236,17 @@ internal partial class Module
 		}
 	}
 
-	public static unsafe void aav(std.at* self)
+	public static unsafe void TextureVectorThrowLengthError(std.at* self)
 	{
 		throw new InvalidOperationException("vector<T> too long");
 	}
 
-	public static unsafe void abp(std.az* self)
+	public static unsafe void ObjVectorThrowLengthError(std.az* self)
 	{
 		throw new InvalidOperationException("vector<T> too long");
 	}
 
-	public static unsafe void aeo(OBJ* _First, uint _Count, OBJ* _Val, std.ay* _Al)
+	public static unsafe void UninitializedFillObjs(OBJ* _First, uint _Count, OBJ* _Val, std.ay* _Al)
 	{
 		for (; 0u < _Count; _Count--, _First = (OBJ*)((byte*)_First + 44))
 		{
@@ -254,7 +254,7 @@ internal partial class Module
 		}
 	}
 
-	public static unsafe OBJ* agc(OBJ* _First, OBJ* _Last, OBJ* _Dest, std.ay* _Al)
+	public static unsafe OBJ* UninitializedCopyObjs(OBJ* _First, OBJ* _Last, OBJ* _Dest, std.ay* _Al)
 	{
 		for (; _First != _Last; _First = (OBJ*)((byte*)_First + 44), _Dest = (OBJ*)((byte*)_Dest + 44))
 		{
@@ -263,7 +263,7 @@ internal partial class Module
 		return _Dest;
 	}
 
-	public static unsafe void agk(OBJ* _Ptr, OBJ* _Val)
+	public static unsafe void ConstructObj(OBJ* _Ptr, OBJ* _Val)
 	{
 		void* slot = @new(44u, _Ptr);
 		if (slot != null)
@@ -272,7 +272,7 @@ internal partial class Module
 		}
 	}
 
-	public static unsafe void afe(OBJ* _First, OBJ* _Last, std.ay* _Al)
+	public static unsafe void DestroyObjRange(OBJ* _First, OBJ* _Last, std.ay* _Al)
 	{
 		DestroyObjRange(_First, _Last, _Al, ObjPtrCategory(&_First, &_Last));
 	}

@@ -571,7 +571,7 @@ internal partial class Module
 	[SpecialName]
 	public static unsafe std._DebugHeapString* DebugHeapStringCopy(std._DebugHeapString* self, std._DebugHeapString* _Right)
 	{
-		ty((std.aj*)self, (std.aj*)_Right);
+		DebugStringConstruct((std.aj*)self, (std.aj*)_Right);
 		return self;
 	}
 
@@ -607,7 +607,7 @@ internal partial class Module
 	public static unsafe std.locale* LocaleConstruct(std.locale* self, std.locale* _Right)
 	{
 		*(int*)self = *(int*)_Right;
-		rk(*(int*)self);
+		FacetIncref(*(int*)self);
 		return self;
 	}
 
@@ -615,7 +615,7 @@ internal partial class Module
 	{
 		if (*(int*)self != 0)
 		{
-			aef(rl(*(int*)self));
+			FacetDelete(FacetDecref(*(int*)self));
 		}
 	}
 
@@ -779,7 +779,7 @@ internal partial class Module
 
 	public static unsafe void* ThrowDelete(Throw* self, uint flags)
 	{
-		ahy((Enemy*)self);
+		ThrowDestroy(self);
 		if ((flags & 1) != 0)
 		{
 			delete(self);
@@ -790,8 +790,8 @@ internal partial class Module
 
 	public static unsafe void StringStreamVbaseDestroy(std.ag* self)
 	{
-		wa((std.ag*)((byte*)self + 76));
-		ud((std.ap*)((byte*)self + 76));
+		StringStreamDestroy((std.ag*)((byte*)self + 76));
+		IosDestroy((std.ap*)((byte*)self + 76));
 	}
 
 	public static unsafe void* SoundBufferDelete(SoundBuffer* self, uint flags)
@@ -808,7 +808,7 @@ internal partial class Module
 	public static unsafe void* MyFrameDelete(MyFrame* self, uint flags)
 	{
 		MyFrameDestroy(self);
-		tf((jlib.DxFrame*)self);
+		DxFrameDestroy((jlib.DxFrame*)self);
 		if ((flags & 1) != 0)
 		{
 			delete(self);
@@ -1067,7 +1067,7 @@ internal partial class Module
 
 	public static unsafe std.c* StringStreamStr(std.ag* self, std.c* result)
 	{
-		zo((std.ba*)((byte*)self + 4), result);
+		StringbufStr((std.ba*)((byte*)self + 4), result);
 		std.c* text = result;
 		return text;
 	}
@@ -1076,26 +1076,26 @@ internal partial class Module
 	{
 		std.aq* buffer = (std.aq*)self;
 		int result;
-		if (xi(buffer) == null)
+		if (StreambufGptr(buffer) == null)
 		{
 			result = Eof();
 		}
-		else if ((nuint)xi(buffer) < (nuint)xl(buffer))
+		else if ((nuint)StreambufGptr(buffer) < (nuint)StreambufEgptr(buffer))
 		{
-			result = ToIntType(xi(buffer));
+			result = ToIntType(StreambufGptr(buffer));
 		}
-		else if ((*(int*)((byte*)self + 64) & 4) != 0 || xk(buffer) == null || ((nuint)xk(buffer) <= (nuint)xi(buffer) && !((uint)(*(int*)((byte*)self + 60)) > (nuint)xi(buffer))))
+		else if ((*(int*)((byte*)self + 64) & 4) != 0 || StreambufPptr(buffer) == null || ((nuint)StreambufPptr(buffer) <= (nuint)StreambufGptr(buffer) && !((uint)(*(int*)((byte*)self + 60)) > (nuint)StreambufGptr(buffer))))
 		{
 			result = Eof();
 		}
 		else
 		{
-			if (!((uint)(*(int*)((byte*)self + 60)) >= (nuint)xk(buffer)))
+			if (!((uint)(*(int*)((byte*)self + 60)) >= (nuint)StreambufPptr(buffer)))
 			{
-				*(int*)((byte*)self + 60) = (int)((nint)xk(buffer));
+				*(int*)((byte*)self + 60) = (int)((nint)StreambufPptr(buffer));
 			}
-			xn(buffer, xh(buffer), xi(buffer), (sbyte*)(*(int*)((byte*)self + 60)));
-			result = ToIntType(xi(buffer));
+			StreambufSetg(buffer, StreambufEback(buffer), StreambufGptr(buffer), (sbyte*)(*(int*)((byte*)self + 60)));
+			result = ToIntType(StreambufGptr(buffer));
 		}
 		return result;
 	}
@@ -1103,30 +1103,30 @@ internal partial class Module
 	public static unsafe std.am* StringbufSeekoff(std.ba* self, std.am* result, int _Off, int _Way, int _Which)
 	{
 		std.aq* buffer = (std.aq*)self;
-		if (xk(buffer) != null && !((uint)(*(int*)((byte*)self + 60)) >= (nuint)xk(buffer)))
+		if (StreambufPptr(buffer) != null && !((uint)(*(int*)((byte*)self + 60)) >= (nuint)StreambufPptr(buffer)))
 		{
-			*(int*)((byte*)self + 60) = (int)((nint)xk(buffer));
+			*(int*)((byte*)self + 60) = (int)((nint)StreambufPptr(buffer));
 		}
-		if ((_Which & 1) != 0 && xi(buffer) != null)
+		if ((_Which & 1) != 0 && StreambufGptr(buffer) != null)
 		{
 			if (_Way == 2)
 			{
-				_Off += (int)(*(int*)((byte*)self + 60) - (nint)xh(buffer));
+				_Off += (int)(*(int*)((byte*)self + 60) - (nint)StreambufEback(buffer));
 			}
 			else if (_Way == 1 && (_Which & 2) == 0)
 			{
-				_Off += (int)((nint)xi(buffer) - (nint)xh(buffer));
+				_Off += (int)((nint)StreambufGptr(buffer) - (nint)StreambufEback(buffer));
 			}
 			else if (_Way != 0)
 			{
 				_Off = _BADOFF;
 			}
-			if (0 <= _Off && !(_Off > *(int*)((byte*)self + 60) - (nint)xh(buffer)))
+			if (0 <= _Off && !(_Off > *(int*)((byte*)self + 60) - (nint)StreambufEback(buffer)))
 			{
-				xm(buffer, (int)((nint)xh(buffer) - (nint)xi(buffer) + _Off));
-				if ((_Which & 2) != 0 && xk(buffer) != null)
+				StreambufGbump(buffer, (int)((nint)StreambufEback(buffer) - (nint)StreambufGptr(buffer) + _Off));
+				if ((_Which & 2) != 0 && StreambufPptr(buffer) != null)
 				{
-					xr(buffer, xj(buffer), xi(buffer), xo(buffer));
+					StreambufSetp(buffer, StreambufPbase(buffer), StreambufGptr(buffer), StreambufEpptr(buffer));
 				}
 			}
 			else
@@ -1134,23 +1134,23 @@ internal partial class Module
 				_Off = _BADOFF;
 			}
 		}
-		else if ((_Which & 2) != 0 && xk(buffer) != null)
+		else if ((_Which & 2) != 0 && StreambufPptr(buffer) != null)
 		{
 			if (_Way == 2)
 			{
-				_Off += (int)(*(int*)((byte*)self + 60) - (nint)xh(buffer));
+				_Off += (int)(*(int*)((byte*)self + 60) - (nint)StreambufEback(buffer));
 			}
 			else if (_Way == 1)
 			{
-				_Off += (int)((nint)xk(buffer) - (nint)xh(buffer));
+				_Off += (int)((nint)StreambufPptr(buffer) - (nint)StreambufEback(buffer));
 			}
 			else if (_Way != 0)
 			{
 				_Off = _BADOFF;
 			}
-			if (0 <= _Off && !(_Off > *(int*)((byte*)self + 60) - (nint)xh(buffer)))
+			if (0 <= _Off && !(_Off > *(int*)((byte*)self + 60) - (nint)StreambufEback(buffer)))
 			{
-				xq(buffer, (int)((nint)xh(buffer) - (nint)xk(buffer) + _Off));
+				StreambufPbump(buffer, (int)((nint)StreambufEback(buffer) - (nint)StreambufPptr(buffer) + _Off));
 			}
 			else
 			{
@@ -1175,13 +1175,13 @@ internal partial class Module
 
 	public static unsafe void OstreamVbaseDestroy(std.l* self)
 	{
-		ua((std.l*)((byte*)self + 4));
-		ud((std.ap*)((byte*)self + 4));
+		OstreamDestroy((std.l*)((byte*)self + 4));
+		IosDestroy((std.ap*)((byte*)self + 4));
 	}
 
 	public static unsafe std.c* StringAssign(std.c* self, std.c* _Right)
 	{
-		std.c* result = StringAssign(self, _Right, 0u, ho);
+		std.c* result = StringAssign(self, _Right, 0u, StringNpos);
 		return result;
 	}
 
@@ -1198,13 +1198,13 @@ internal partial class Module
 		}
 		if ((nint)self == (nint)_Right)
 		{
-			StringErase(self, _Roff + count, ho);
+			StringErase(self, _Roff + count, StringNpos);
 			StringErase(self, 0u, _Roff);
 		}
 		else if (StringGrow(self, count, false))
 		{
 			CharCopy(StringPtr(self), StringConstPtr(_Right) + _Roff, count);
-			aag(self, count);
+			StringEos(self, count);
 		}
 		std.c* result = self;
 		return result;
@@ -1212,7 +1212,7 @@ internal partial class Module
 
 	public static unsafe std.c* StringAssign(std.c* self, sbyte* _Ptr)
 	{
-		std.c* result = wp(self, _Ptr, CharLength(_Ptr));
+		std.c* result = StringAssign(self, _Ptr, CharLength(_Ptr));
 		return result;
 	}
 
@@ -1231,7 +1231,7 @@ internal partial class Module
 			CharAllocatorDeallocate((std.ah*)self, heapPtr, (uint)(*(int*)((byte*)self + 24) + 1));
 		}
 		*(int*)((byte*)self + 24) = 15;
-		aag(self, _Newsize);
+		StringEos(self, _Newsize);
 	}
 
 	public static unsafe sbyte* StringConstPtr(std.c* self)
@@ -1291,13 +1291,13 @@ internal partial class Module
 		}
 		if ((nint)self == (nint)_Right)
 		{
-			DebugStringErase(self, _Roff + count, iy);
+			DebugStringErase(self, _Roff + count, DebugStringNpos);
 			DebugStringErase(self, 0u, _Roff);
 		}
 		else if (DebugStringGrow(self, count, false))
 		{
 			CharCopy(DebugStringPtr(self), DebugStringConstPtr(_Right) + _Roff, count);
-			aak(self, count);
+			DebugStringEos(self, count);
 		}
 		std.aj* result = self;
 		return result;
@@ -1318,7 +1318,7 @@ internal partial class Module
 			DebugCharDeallocate((std.ai*)self, heapPtr, (uint)(*(int*)((byte*)self + 24) + 1));
 		}
 		*(int*)((byte*)self + 24) = 15;
-		aak(self, _Newsize);
+		DebugStringEos(self, _Newsize);
 	}
 
 	public static unsafe sbyte* DebugStringConstPtr(std.aj* self)
@@ -1410,7 +1410,7 @@ internal partial class Module
 		{
 			if (TextureVectorMaxSize(self) < _Capacity)
 			{
-				aav(self);
+				TextureVectorThrowLengthError(self);
 			}
 			else
 			{
@@ -1652,7 +1652,7 @@ internal partial class Module
 		{
 			if (ObjVectorMaxSize(self) < _Capacity)
 			{
-				abp(self);
+				ObjVectorThrowLengthError(self);
 			}
 			else
 			{
@@ -1679,7 +1679,7 @@ internal partial class Module
 
 	public static unsafe OBJ* ObjVectorUfill(std.az* self, OBJ* _Ptr, uint _Count, OBJ* _Val)
 	{
-		aeo(_Ptr, _Count, _Val, (std.ay*)self);
+		UninitializedFillObjs(_Ptr, _Count, _Val, (std.ay*)self);
 		OBJ* result = (OBJ*)((byte*)_Ptr + _Count * 44u);
 		return result;
 	}
@@ -1703,18 +1703,18 @@ internal partial class Module
 		if ((*(int*)((byte*)self + 64) & 1) != 0)
 		{
 			sbyte* end;
-			if (xk(buffer) != null)
+			if (StreambufPptr(buffer) != null)
 			{
-				end = xo(buffer);
+				end = StreambufEpptr(buffer);
 			}
 			else
 			{
-				end = xl(buffer);
+				end = StreambufEgptr(buffer);
 			}
-			CharAllocatorDeallocate((std.ah*)((byte*)self + 68), xh(buffer), (uint)((nint)end - (nint)xh(buffer)));
+			CharAllocatorDeallocate((std.ah*)((byte*)self + 68), StreambufEback(buffer), (uint)((nint)end - (nint)StreambufEback(buffer)));
 		}
-		xn(buffer, null, null, null);
-		xr(buffer, null, null);
+		StreambufSetg(buffer, null, null, null);
+		StreambufSetp(buffer, null, null);
 		*(int*)((byte*)self + 60) = 0;
 		*(int*)((byte*)self + 64) &= -2;
 	}
@@ -1724,7 +1724,7 @@ internal partial class Module
 	{
 		*(int*)self = _Off;
 		*(long*)((byte*)self + 8) = _Fpz;
-		*(int*)((byte*)self + 16) = ip;
+		*(int*)((byte*)self + 16) = _Stz;
 		return self;
 	}
 
@@ -1782,7 +1782,7 @@ internal partial class Module
 		{
 			CharMove(StringPtr(self) + _Off, StringPtr(self) + _Off + _Count, *(uint*)((byte*)self + 20) - _Off - _Count);
 			uint newSize = *(uint*)((byte*)self + 20) - _Count;
-			aag(self, newSize);
+			StringEos(self, newSize);
 		}
 		std.c* result = self;
 		return result;
@@ -1797,7 +1797,7 @@ internal partial class Module
 		}
 		if (*(uint*)((byte*)self + 24) < _Newsize)
 		{
-			acx(self, _Newsize, *(uint*)((byte*)self + 20));
+			StringReallocate(self, _Newsize, *(uint*)((byte*)self + 20));
 		}
 		else if (_Trim && _Newsize < 16u)
 		{
@@ -1814,7 +1814,7 @@ internal partial class Module
 		}
 		else if (_Newsize == 0)
 		{
-			aag(self, 0u);
+			StringEos(self, 0u);
 		}
 		byte result = (byte)((0u < _Newsize) ? 1 : 0);
 		return result != 0;
@@ -1848,7 +1848,7 @@ internal partial class Module
 		{
 			CharMove(DebugStringPtr(self) + _Off, DebugStringPtr(self) + _Off + _Count, *(uint*)((byte*)self + 20) - _Off - _Count);
 			uint newSize = *(uint*)((byte*)self + 20) - _Count;
-			aak(self, newSize);
+			DebugStringEos(self, newSize);
 		}
 		std.aj* result = self;
 		return result;
@@ -1869,7 +1869,7 @@ internal partial class Module
 		}
 		if (*(uint*)((byte*)self + 24) < _Newsize)
 		{
-			ada(self, _Newsize, *(uint*)((byte*)self + 20));
+			DebugStringReallocate(self, _Newsize, *(uint*)((byte*)self + 20));
 		}
 		else if (_Trim && _Newsize < 16u)
 		{
@@ -1886,7 +1886,7 @@ internal partial class Module
 		}
 		else if (_Newsize == 0)
 		{
-			aak(self, 0u);
+			DebugStringEos(self, 0u);
 		}
 		byte result = (byte)((0u < _Newsize) ? 1 : 0);
 		return result != 0;
@@ -1922,7 +1922,7 @@ internal partial class Module
 		IosBaseInit((std.ios_base*)self);
 		*(std.aq**)((byte*)self + 40) = _Strbuf;
 		*(std.l**)((byte*)self + 44) = null;
-		*(sbyte*)((byte*)self + 48) = adb(self, 32);
+		*(sbyte*)((byte*)self + 48) = IosWiden(self, 32);
 		if (*(int*)((byte*)self + 40) == 0)
 		{
 			IosSetstate(self, 4, false);
@@ -2062,7 +2062,7 @@ internal partial class Module
 
 	public static unsafe void ObjVectorDestroyRange(std.az* self, OBJ* _First, OBJ* _Last)
 	{
-		afe(_First, _Last, (std.ay*)self);
+		DestroyObjRange(_First, _Last, (std.ay*)self);
 	}
 
 	[SpecialName]
@@ -2094,14 +2094,14 @@ internal partial class Module
 			*(int*)((byte*)self + 60) = (int)((nint)storage + (int)_Count);
 			if ((*(int*)((byte*)self + 64) & 4) == 0)
 			{
-				xn(buffer, storage, storage, storage + _Count);
+				StreambufSetg(buffer, storage, storage, storage + _Count);
 			}
 			if ((*(int*)((byte*)self + 64) & 2) == 0)
 			{
-				xr(buffer, storage, storage + _Count);
-				if (xi(buffer) == null)
+				StreambufSetp(buffer, storage, storage + _Count);
+				if (StreambufGptr(buffer) == null)
 				{
-					xn(buffer, storage, null, storage);
+					StreambufSetg(buffer, storage, null, storage);
 				}
 			}
 			*(int*)((byte*)self + 64) |= 1;
@@ -2294,28 +2294,28 @@ internal partial class Module
 
 	public static unsafe std.c* NumpunctGrouping(std.bj* self, std.c* result)
 	{
-		tq(result, *(int*)((byte*)self + 8));
+		StringConstruct(result, *(int*)((byte*)self + 8));
 		std.c* text = result;
 		return text;
 	}
 
 	public static unsafe std.c* NumpunctFalseName(std.bj* self, std.c* result)
 	{
-		tq(result, *(int*)((byte*)self + 16));
+		StringConstruct(result, *(int*)((byte*)self + 16));
 		std.c* text = result;
 		return text;
 	}
 
 	public static unsafe std.c* NumpunctTrueName(std.bj* self, std.c* result)
 	{
-		tq(result, *(int*)((byte*)self + 20));
+		StringConstruct(result, *(int*)((byte*)self + 20));
 		std.c* text = result;
 		return text;
 	}
 
 	public static unsafe std.c* StringAppend(std.c* self, uint _Count, sbyte _Ch)
 	{
-		if ((uint)((int)ho - *(int*)((byte*)self + 20)) <= _Count)
+		if ((uint)((int)StringNpos - *(int*)((byte*)self + 20)) <= _Count)
 		{
 			StringThrowLengthError((std._String_base*)self);
 		}
@@ -2325,7 +2325,7 @@ internal partial class Module
 			if (StringGrow(self, newSize, false))
 			{
 				CharAssign(StringPtr(self) + *(uint*)((byte*)self + 20), _Count, _Ch);
-				aag(self, newSize);
+				StringEos(self, newSize);
 			}
 		}
 		std.c* result = self;
@@ -2338,7 +2338,7 @@ internal partial class Module
 		{
 			StringThrowOutOfRange((std._String_base*)self);
 		}
-		if ((uint)((int)ho - *(int*)((byte*)self + 20)) <= _Count)
+		if ((uint)((int)StringNpos - *(int*)((byte*)self + 20)) <= _Count)
 		{
 			StringThrowLengthError((std._String_base*)self);
 		}
@@ -2349,7 +2349,7 @@ internal partial class Module
 			{
 				CharMove(StringPtr(self) + _Off + _Count, StringPtr(self) + _Off, *(uint*)((byte*)self + 20) - _Off);
 				CharAssign(StringPtr(self) + _Off, _Count, _Ch);
-				aag(self, newSize);
+				StringEos(self, newSize);
 			}
 		}
 		std.c* result = self;
@@ -2415,8 +2415,8 @@ internal partial class Module
 		*(sbyte**)((byte*)self + 36) = (sbyte*)((byte*)self + 28);
 		*(std.l**)((byte*)self + 48) = (std.l*)((byte*)self + 40);
 		*(std.l**)((byte*)self + 52) = (std.l*)((byte*)self + 44);
-		xr(self, null, null);
-		xn(self, null, null, null);
+		StreambufSetp(self, null, null);
+		StreambufSetg(self, null, null, null);
 	}
 
 	public static unsafe uint TextureAllocatorMaxSize(std.ar* self)
@@ -2543,7 +2543,7 @@ internal partial class Module
 		{
 			_Count = available;
 		}
-		if ((uint)((int)ho - *(int*)((byte*)self + 20)) <= _Count)
+		if ((uint)((int)StringNpos - *(int*)((byte*)self + 20)) <= _Count)
 		{
 			StringThrowLengthError((std._String_base*)self);
 		}
@@ -2553,7 +2553,7 @@ internal partial class Module
 			if (StringGrow(self, available, false))
 			{
 				CharCopy(StringPtr(self) + *(uint*)((byte*)self + 20), StringConstPtr(_Right) + _Roff, _Count);
-				aag(self, available);
+				StringEos(self, available);
 			}
 		}
 		std.c* result = self;
@@ -2727,7 +2727,7 @@ internal partial class Module
 
 	public static unsafe OBJ* ObjVectorUmove(std.az* self, OBJ* _First, OBJ* _Last, OBJ* _Ptr)
 	{
-		OBJ* result = agc(_First, _Last, _Ptr, (std.ay*)self);
+		OBJ* result = UninitializedCopyObjs(_First, _Last, _Ptr, (std.ay*)self);
 		return result;
 	}
 
@@ -2786,7 +2786,7 @@ internal partial class Module
 
 	public static unsafe std.c* StringAppend(std.c* self, sbyte* _Ptr)
 	{
-		std.c* result = act(self, _Ptr, CharLength(_Ptr));
+		std.c* result = StringAppend(self, _Ptr, CharLength(_Ptr));
 		return result;
 	}
 
@@ -2835,7 +2835,7 @@ internal partial class Module
 
 	public static unsafe void ObjAllocatorConstructElement(std.ay* self, OBJ* _Ptr, OBJ* _Val)
 	{
-		agk(_Ptr, _Val);
+		ConstructObj(_Ptr, _Val);
 	}
 
 	public static unsafe void ObjAllocatorDestroyElement(std.ay* self, OBJ* _Ptr)
@@ -2895,7 +2895,7 @@ internal partial class Module
 	public static unsafe bool FireCreate(CCreateFire* self, int width, int height)
 	{
 		int created;
-		if (!ago(self, width, height))
+		if (!FireCreateBuffer(self, width, height))
 		{
 			created = 0;
 		}
@@ -3008,7 +3008,7 @@ internal partial class Module
 						int drawX = (int)*(float*)(particle + 20);
 						int drawY = (int)*(float*)(particle + 24);
 						int life = *(int*)((byte*)self + 24 + i * 36 + 8);
-						agv(self, drawX, drawY, life);
+						FireDrawParticle(self, drawX, drawY, life);
 					}
 					particle += 36;
 				}
@@ -3026,7 +3026,7 @@ internal partial class Module
 
 	public static unsafe void SoundObjectDestroy(SoundObject* self)
 	{
-		aha(self);
+		SoundObjectRelease(self);
 	}
 
 	public static unsafe IDirectSound8* SoundObjectGetDevice(SoundObject* self)
@@ -3045,7 +3045,7 @@ internal partial class Module
 
 	public static unsafe void SoundBufferDestroy(SoundBuffer* self)
 	{
-		ahk(self);
+		SoundBufferRelease(self);
 	}
 
 	[SpecialName]
@@ -3059,7 +3059,7 @@ internal partial class Module
 
 	public static unsafe void MusicObjectDestroy(MusicObject* self)
 	{
-		ahs(self);
+		MusicObjectRelease(self);
 	}
 
 	public static unsafe void LoadBMP(_BITMAP* bmpdata)
@@ -3077,11 +3077,11 @@ internal partial class Module
 	public static unsafe void ThrowAnimate(Throw* self)
 	{
 		*(float*)((byte*)self + 28) = 0.25f * *(int*)((byte*)self + 52);
-		aik((OBJ*)((byte*)self + 8), 0.25f * (*(int*)((byte*)self + 52) + 1), 1f, *(int*)((byte*)self + 4));
+		ObjSetTexture((OBJ*)((byte*)self + 8), 0.25f * (*(int*)((byte*)self + 52) + 1), 1f, *(int*)((byte*)self + 4));
 		if (*((byte*)self + 124) != 0)
 		{
-			ph++;
-			if (ph % 11 == 0)
+			ThrowTicks++;
+			if (ThrowTicks % 11 == 0)
 			{
 				*(int*)((byte*)self + 52) = *(int*)((byte*)self + 52) % 4;
 				*(int*)((byte*)self + 52) = *(int*)((byte*)self + 52) + 1;
@@ -3100,7 +3100,7 @@ internal partial class Module
 					if (*(int*)((byte*)self + 52) == 4)
 					{
 						*(int*)((byte*)self + 52) = 0;
-						ph = 0;
+						ThrowTicks = 0;
 						*(sbyte*)((byte*)self + 124) = 0;
 					}
 					else if (*(int*)((byte*)self + 52) == 3)
@@ -3123,7 +3123,7 @@ internal partial class Module
 					if (*(int*)((byte*)self + 52) == 4)
 					{
 						*(int*)((byte*)self + 52) = 0;
-						ph = 0;
+						ThrowTicks = 0;
 						*(sbyte*)((byte*)self + 124) = 0;
 					}
 					else if (*(int*)((byte*)self + 52) == 3)
@@ -3133,7 +3133,7 @@ internal partial class Module
 				}
 			}
 		}
-		ahw((Enemy*)self);
+		ThrowSetHeldSprite(self);
 	}
 
 	public static unsafe void ThrowFall(Throw* self)
@@ -3183,7 +3183,7 @@ internal partial class Module
 	[SpecialName]
 	public static unsafe jlib.Control* ControlConstruct(jlib.Control* self)
 	{
-		tq((std.c*)((byte*)self + 24));
+		StringConstruct((std.c*)((byte*)self + 24));
 		return self;
 	}
 
@@ -3239,7 +3239,7 @@ internal partial class Module
 		{
 			for (sbyte col = 0; col < 10; col++)
 			{
-				MapSet(pw, col, row, 0);
+				MapSet(Map, col, row, 0);
 			}
 		}
 	}
@@ -3256,102 +3256,102 @@ internal partial class Module
 				case 0:
 					if ((int)(*(float*)((byte*)self + 4) - 105f) % 32 == 0)
 					{
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
-						MapSet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), 0);
+						MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
+						MapSet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), 0);
 						*(int*)((byte*)self + 56) = *(int*)((byte*)self + 56) + 1;
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
-						MapSet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+						MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+						MapSet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
 					}
-					if ((MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) >= 1 && MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) < 99) || ((MapGet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56) + 1) >= 1 && MapGet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56) + 1) < 99) || *(int*)((byte*)self + 56) == 19))
+					if ((MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) >= 1 && MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) < 99) || ((MapGet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56) + 1) >= 1 && MapGet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56) + 1) < 99) || *(int*)((byte*)self + 56) == 19))
 					{
 						*(int*)((byte*)self + 44) = 0;
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
-						MapSet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+						MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+						MapSet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
 					}
-					MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
-					MapSet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+					MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+					MapSet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
 					break;
 				case 1:
 					if ((int)(*(float*)((byte*)self + 4) - 105f) % 32 == 0)
 					{
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
-						MapSet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), 0);
+						MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
+						MapSet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), 0);
 						*(int*)((byte*)self + 56) = *(int*)((byte*)self + 56) + 1;
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
-						MapSet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+						MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+						MapSet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
 					}
-					if ((MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) >= 1 && MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) < 99) || ((MapGet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56) + 1) >= 1 && MapGet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56) + 1) < 99) || *(int*)((byte*)self + 56) == 19))
+					if ((MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) >= 1 && MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) < 99) || ((MapGet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56) + 1) >= 1 && MapGet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56) + 1) < 99) || *(int*)((byte*)self + 56) == 19))
 					{
 						*(int*)((byte*)self + 44) = 0;
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
-						MapSet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+						MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+						MapSet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
 					}
 					break;
 				case 2:
 					if ((int)(*(float*)((byte*)self + 4) - 105f) % 32 == 0)
 					{
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
-						MapSet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), 0);
-						MapSet(pw, *(int*)((byte*)self + 52) + 2, *(int*)((byte*)self + 56), 0);
+						MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
+						MapSet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), 0);
+						MapSet(Map, *(int*)((byte*)self + 52) + 2, *(int*)((byte*)self + 56), 0);
 						*(int*)((byte*)self + 56) = *(int*)((byte*)self + 56) + 1;
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
-						MapSet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
-						MapSet(pw, *(int*)((byte*)self + 52) + 2, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+						MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+						MapSet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+						MapSet(Map, *(int*)((byte*)self + 52) + 2, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
 					}
-					if ((MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) >= 1 && MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) < 99) || ((MapGet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56) + 1) >= 1 && MapGet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56) + 1) < 99) || ((MapGet(pw, *(int*)((byte*)self + 52) + 2, *(int*)((byte*)self + 56) + 1) > 0 && MapGet(pw, *(int*)((byte*)self + 52) + 2, *(int*)((byte*)self + 56) + 1) < 99) || *(int*)((byte*)self + 56) == 19)))
+					if ((MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) >= 1 && MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) < 99) || ((MapGet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56) + 1) >= 1 && MapGet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56) + 1) < 99) || ((MapGet(Map, *(int*)((byte*)self + 52) + 2, *(int*)((byte*)self + 56) + 1) > 0 && MapGet(Map, *(int*)((byte*)self + 52) + 2, *(int*)((byte*)self + 56) + 1) < 99) || *(int*)((byte*)self + 56) == 19)))
 					{
 						*(int*)((byte*)self + 44) = 0;
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
-						MapSet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
-						MapSet(pw, *(int*)((byte*)self + 52) + 2, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+						MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+						MapSet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+						MapSet(Map, *(int*)((byte*)self + 52) + 2, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
 					}
-					MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
-					MapSet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
-					MapSet(pw, *(int*)((byte*)self + 52) + 2, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+					MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+					MapSet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+					MapSet(Map, *(int*)((byte*)self + 52) + 2, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
 					break;
 				case 3:
 					if ((int)(*(float*)((byte*)self + 4) - 105f) % 32 == 0)
 					{
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
+						MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
 						*(int*)((byte*)self + 56) = *(int*)((byte*)self + 56) + 1;
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
+						MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
 					}
-					if ((MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) >= 1 && MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) < 99) || *(int*)((byte*)self + 56) == 19)
+					if ((MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) >= 1 && MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) < 99) || *(int*)((byte*)self + 56) == 19)
 					{
 						*(int*)((byte*)self + 44) = 0;
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
+						MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
 					}
 					break;
 				case 4:
 					if ((int)(*(float*)((byte*)self + 4) - 105f) % 32 == 0)
 					{
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
+						MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
 						*(int*)((byte*)self + 56) = *(int*)((byte*)self + 56) + 1;
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+						MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
 					}
-					if ((MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) >= 1 && MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) < 99) || *(int*)((byte*)self + 56) == 19)
+					if ((MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) >= 1 && MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) < 99) || *(int*)((byte*)self + 56) == 19)
 					{
 						*(int*)((byte*)self + 44) = 0;
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+						MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
 					}
 					break;
 				case 5:
 					if ((int)(*(float*)((byte*)self + 4) - 105f) % 32 == 0)
 					{
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1, 0);
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 2, 0);
+						MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
+						MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1, 0);
+						MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 2, 0);
 						*(int*)((byte*)self + 56) = *(int*)((byte*)self + 56) + 1;
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1, *(int*)((byte*)self + 48));
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 2, *(int*)((byte*)self + 48));
+						MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+						MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1, *(int*)((byte*)self + 48));
+						MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 2, *(int*)((byte*)self + 48));
 					}
-					if ((MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 3) >= 1 && MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 3) < 99) || *(int*)((byte*)self + 56) == 17)
+					if ((MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 3) >= 1 && MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 3) < 99) || *(int*)((byte*)self + 56) == 17)
 					{
 						*(int*)((byte*)self + 44) = 0;
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1, *(int*)((byte*)self + 48));
-						MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 2, *(int*)((byte*)self + 48));
+						MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+						MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1, *(int*)((byte*)self + 48));
+						MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 2, *(int*)((byte*)self + 48));
 					}
 					break;
 			}
@@ -3364,24 +3364,24 @@ internal partial class Module
 			{
 				case 0:
 				case 1:
-					MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
-					MapSet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+					MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+					MapSet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
 					break;
 				case 2:
-					MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
-					MapSet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
-					MapSet(pw, *(int*)((byte*)self + 52) + 2, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+					MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+					MapSet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+					MapSet(Map, *(int*)((byte*)self + 52) + 2, *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
 					break;
 				case 3:
-					MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
+					MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
 					break;
 				case 4:
-					MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+					MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
 					break;
 				case 5:
-					MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
-					MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1, *(int*)((byte*)self + 48));
-					MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 2, *(int*)((byte*)self + 48));
+					MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), *(int*)((byte*)self + 48));
+					MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1, *(int*)((byte*)self + 48));
+					MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 2, *(int*)((byte*)self + 48));
 					break;
 			}
 		}
@@ -3392,7 +3392,7 @@ internal partial class Module
 		if (*(int*)((byte*)self + 48) == 0 && *(int*)((byte*)self + 48) < 5)
 		{
 			bool decided = false;
-			if (MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) == 0 || MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) == 100)
+			if (MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) == 0 || MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) == 100)
 			{
 				if (*(sbyte*)((byte*)self + 44) == 1)
 				{
@@ -3402,35 +3402,35 @@ internal partial class Module
 			}
 			if (!decided)
 			{
-				if (MapGet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56)) == 0 || MapGet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56)) == 100 || ((MapGet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56)) == 0 || MapGet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56)) == 100) && *(sbyte*)((byte*)self + 44) == 1))
+				if (MapGet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56)) == 0 || MapGet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56)) == 100 || ((MapGet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56)) == 0 || MapGet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56)) == 100) && *(sbyte*)((byte*)self + 44) == 1))
 				{
 					*(int*)((byte*)self + 48) = 1;
 					*(sbyte*)((byte*)self + 44) = 1;
 				}
 				else
 				{
-					if (MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) - 1) > 0 && MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) - 1) < 99)
+					if (MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) - 1) > 0 && MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) - 1) < 99)
 					{
-						if ((MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) != 0 && MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) != 100) || *(sbyte*)((byte*)self + 44) != 1)
+						if ((MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) != 0 && MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) != 100) || *(sbyte*)((byte*)self + 44) != 1)
 						{
 							*(int*)((byte*)self + 48) = 3;
 							*(sbyte*)((byte*)self + 44) = 2;
 							decided = true;
 						}
 					}
-					if (!decided && (MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) - 1) == 0 || MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) - 1) == 100 || ((MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) - 1) == 0 || MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) - 1) == 100) && *(sbyte*)((byte*)self + 44) == 2)))
+					if (!decided && (MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) - 1) == 0 || MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) - 1) == 100 || ((MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) - 1) == 0 || MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) - 1) == 100) && *(sbyte*)((byte*)self + 44) == 2)))
 					{
 						*(int*)((byte*)self + 48) = 2;
 						*(sbyte*)((byte*)self + 44) = 2;
 					}
 				}
 			}
-			if (*(int*)((byte*)self + 52) <= 0 && MapGet(pw, 0, *(int*)((byte*)self + 56) - 1) > 0 && MapGet(pw, 0, *(int*)((byte*)self + 56) - 1) < 99)
+			if (*(int*)((byte*)self + 52) <= 0 && MapGet(Map, 0, *(int*)((byte*)self + 56) - 1) > 0 && MapGet(Map, 0, *(int*)((byte*)self + 56) - 1) < 99)
 			{
 				*(int*)((byte*)self + 48) = 4;
 				*(sbyte*)((byte*)self + 44) = 1;
 			}
-			if (*(int*)((byte*)self + 56) <= 0 && (MapGet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56)) == 0 || MapGet(pw, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56)) == 100) && *(sbyte*)((byte*)self + 44) != 1)
+			if (*(int*)((byte*)self + 56) <= 0 && (MapGet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56)) == 0 || MapGet(Map, *(int*)((byte*)self + 52) + 1, *(int*)((byte*)self + 56)) == 100) && *(sbyte*)((byte*)self + 44) != 1)
 			{
 				*(int*)((byte*)self + 48) = 1;
 				*(sbyte*)((byte*)self + 44) = 1;
@@ -3468,9 +3468,9 @@ internal partial class Module
 				*(float*)self = *(float*)self + 1f;
 				if ((int)(*(float*)self - 63f) % 32 == 0)
 				{
-					MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
+					MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
 					*(int*)((byte*)self + 52) = *(int*)((byte*)self + 52) + 1;
-					MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 100);
+					MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 100);
 					*(int*)((byte*)self + 48) = 0;
 				}
 				break;
@@ -3478,9 +3478,9 @@ internal partial class Module
 				*(float*)((byte*)self + 4) = *(float*)((byte*)self + 4) - 1f;
 				if ((int)(*(float*)((byte*)self + 4) - 745f - 32f) % 32 == 0)
 				{
-					MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
+					MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
 					*(int*)((byte*)self + 56) = *(int*)((byte*)self + 56) - 1;
-					MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 100);
+					MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 100);
 					*(int*)((byte*)self + 48) = 0;
 				}
 				break;
@@ -3488,10 +3488,10 @@ internal partial class Module
 				*(float*)self = *(float*)self - 2f;
 				if ((int)(*(float*)self - 63f) % 32 == 0)
 				{
-					MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
+					MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
 					*(int*)((byte*)self + 52) = *(int*)((byte*)self + 52) - 1;
-					MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 100);
-					if (MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) - 1) == 0 || MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) - 1) == 100)
+					MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 100);
+					if (MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) - 1) == 0 || MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) - 1) == 100)
 					{
 						*(int*)((byte*)self + 48) = 2;
 					}
@@ -3501,10 +3501,10 @@ internal partial class Module
 				*(float*)((byte*)self + 4) = *(float*)((byte*)self + 4) + 4f;
 				if ((int)(*(float*)((byte*)self + 4) - 745f - 32f) % 32 == 0)
 				{
-					MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
+					MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 0);
 					*(int*)((byte*)self + 56) = *(int*)((byte*)self + 56) + 1;
-					MapSet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 100);
-					if ((MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) > 0 && MapGet(pw, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) < 99) || *(int*)((byte*)self + 56) != 19)
+					MapSet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56), 100);
+					if ((MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) > 0 && MapGet(Map, *(int*)((byte*)self + 52), *(int*)((byte*)self + 56) + 1) < 99) || *(int*)((byte*)self + 56) != 19)
 					{
 						*(int*)((byte*)self + 48) = 0;
 					}

@@ -40,7 +40,7 @@ public unsafe class FrameTests
 		Assert.Equal(2, *(int*)((byte*)block + 52));
 		Assert.Equal((shape == 6) ? 17 : 19, *(int*)((byte*)block + 56));
 		Assert.Equal(127f, *(float*)block);
-		Assert.Equal((shape == 4) ? 0 : shape, Module.MapGet(Module.pw, 2, 19));
+		Assert.Equal((shape == 4) ? 0 : shape, Module.MapGet(Module.Map, 2, 19));
 		Module.MyFrameDelete(frame, 1u);
 	}
 
@@ -61,9 +61,9 @@ public unsafe class FrameTests
 		Assert.Equal(0, *(int*)((byte*)frame + 132));
 		for (int column = 7; column < 10; column++)
 		{
-			Assert.Equal(3, Module.MapGet(Module.pw, column, 19));
+			Assert.Equal(3, Module.MapGet(Module.Map, column, 19));
 		}
-		Assert.Equal(1, Module.MapGet(Module.pw, 10, 0));
+		Assert.Equal(1, Module.MapGet(Module.Map, 10, 0));
 		Module.MyFrameDelete(frame, 1u);
 	}
 
@@ -90,7 +90,7 @@ public unsafe class FrameTests
 		{
 			for (int column = 0; column < 10; column++)
 			{
-				Assert.Equal(0, Module.MapGet(Module.pw, column, row));
+				Assert.Equal(0, Module.MapGet(Module.Map, column, row));
 			}
 		}
 		Assert.Equal(63f, *(float*)((byte*)thrower + 8));

@@ -6,8 +6,8 @@ public unsafe class GameTests
 {
 	static C_map* NewField()
 	{
-		Module.delete(Module.pw);
-		return Module.pw = Module.MapConstruct((C_map*)Module.@new(924u));
+		Module.delete(Module.Map);
+		return Module.Map = Module.MapConstruct((C_map*)Module.@new(924u));
 	}
 
 	static int Drop(int shape, int column)
@@ -85,7 +85,7 @@ public unsafe class GameTests
 	public void AnEnemyWalksClimbsABlockAndFallsOffIt()
 	{
 		NewField();
-		Module.MapSet(Module.pw, 2, 19, 5);
+		Module.MapSet(Module.Map, 2, 19, 5);
 		Enemy enemy = NewEnemy(0, 19);
 		int highest = 19;
 		for (int frame = 0; frame < 1000 && *(int*)((byte*)(&enemy) + 52) < 4; frame++)
@@ -98,8 +98,8 @@ public unsafe class GameTests
 		Assert.Equal(19, *(int*)((byte*)(&enemy) + 56));
 		Assert.Equal(191f, *(float*)(&enemy));
 		Assert.Equal(713f, *(float*)((byte*)(&enemy) + 4));
-		Assert.Equal(100, Module.MapGet(Module.pw, 4, 19));
-		Assert.Equal(0, Module.MapGet(Module.pw, 3, 18));
+		Assert.Equal(100, Module.MapGet(Module.Map, 4, 19));
+		Assert.Equal(0, Module.MapGet(Module.Map, 3, 18));
 	}
 
 	[Fact]
@@ -129,7 +129,7 @@ public unsafe class GameTests
 		Throw* thrower = (Throw*)Module.memset(Module.@new(176u), 0, 176u);
 		*(float*)((byte*)thrower + 8) = 127f;
 		*(float*)((byte*)thrower + 12) = 73f;
-		Module.ph = 0;
+		Module.ThrowTicks = 0;
 		Module.ThrowStart(thrower, shape);
 		int frame = 0;
 		for (; frame < 100 && *((byte*)thrower + 125) == 0; frame++)
