@@ -40,7 +40,7 @@ internal partial class Module
 	{
 		*(void***)self = DxFrameVtable;
 		ControlConstruct((jlib.Control*)((byte*)self + 4));
-		StringAssignOp((std.c*)((byte*)self + 28), title);
+		StringAssignOp((std.@string*)((byte*)self + 28), title);
 		*(IDirect3D9**)((byte*)self + 56) = null;
 		*(IDirect3DDevice9**)((byte*)self + 60) = null;
 		return self;
@@ -50,7 +50,7 @@ internal partial class Module
 	public static unsafe bool FrameCreate(jlib.DxFrame* self, int width, int height)
 	{
 		jlib.Control* control = (jlib.Control*)((byte*)self + 4);
-		sbyte* title = StringCStr((std.c*)((byte*)self + 28));
+		sbyte* title = StringCStr((std.@string*)((byte*)self + 28));
 		CurrentFrame = self;
 		tagWNDCLASSEXA windowClass = default(tagWNDCLASSEXA);
 		*(int*)(&windowClass) = 48;

@@ -14,7 +14,7 @@ internal partial class Module
 
 	public static readonly int _Stz;
 
-	public static unsafe void StringEos(std.c* self, uint _Newsize)
+	public static unsafe void StringEos(std.@string* self, uint _Newsize)
 	{
 		*(uint*)((byte*)self + 20) = _Newsize;
 		*(StringPtr(self) + _Newsize) = 0;
@@ -27,14 +27,14 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public static unsafe std.c* StringConstruct(std.c* self)
+	public static unsafe std.@string* StringConstruct(std.@string* self)
 	{
 		StringTidy(self, false, 0u);
 		return self;
 	}
 
 	[SpecialName]
-	public static unsafe std.c* StringConstruct(std.c* self, int _Ptr)
+	public static unsafe std.@string* StringConstruct(std.@string* self, int _Ptr)
 	{
 		StringConstruct(self);
 		StringAssign(self, (sbyte*)_Ptr);
@@ -49,7 +49,7 @@ internal partial class Module
 		return self;
 	}
 
-	public static unsafe std.c* StringAssign(std.c* self, sbyte* _Ptr, uint _Count)
+	public static unsafe std.@string* StringAssign(std.@string* self, sbyte* _Ptr, uint _Count)
 	{
 		if (StringInside(self, _Ptr))
 		{
@@ -63,7 +63,7 @@ internal partial class Module
 		return self;
 	}
 
-	public static unsafe std.c* StringAppend(std.c* self, sbyte* _Ptr, uint _Count)
+	public static unsafe std.@string* StringAppend(std.@string* self, sbyte* _Ptr, uint _Count)
 	{
 		if (StringInside(self, _Ptr))
 		{
@@ -82,7 +82,7 @@ internal partial class Module
 		return self;
 	}
 
-	public static unsafe void StringReallocate(std.c* self, uint _Newsize, uint _Oldlen)
+	public static unsafe void StringReallocate(std.@string* self, uint _Newsize, uint _Oldlen)
 	{
 		uint reserved = *(uint*)((byte*)self + 24);
 		uint newReserved = _Newsize | 15u;
@@ -107,73 +107,73 @@ internal partial class Module
 
 	public static unsafe void DebugStringReallocate(std.aj* self, uint _Newsize, uint _Oldlen)
 	{
-		StringReallocate((std.c*)self, _Newsize, _Oldlen);
+		StringReallocate((std.@string*)self, _Newsize, _Oldlen);
 	}
 
-	public static unsafe sbyte* StreambufEback(std.aq* self)
+	public static unsafe sbyte* StreambufEback(std.streambuf* self)
 	{
 		return **(sbyte***)((byte*)self + 16);
 	}
 
-	public static unsafe sbyte* StreambufGptr(std.aq* self)
+	public static unsafe sbyte* StreambufGptr(std.streambuf* self)
 	{
 		return **(sbyte***)((byte*)self + 32);
 	}
 
-	public static unsafe sbyte* StreambufPbase(std.aq* self)
+	public static unsafe sbyte* StreambufPbase(std.streambuf* self)
 	{
 		return **(sbyte***)((byte*)self + 20);
 	}
 
-	public static unsafe sbyte* StreambufPptr(std.aq* self)
+	public static unsafe sbyte* StreambufPptr(std.streambuf* self)
 	{
 		return **(sbyte***)((byte*)self + 36);
 	}
 
-	public static unsafe sbyte* StreambufEgptr(std.aq* self)
+	public static unsafe sbyte* StreambufEgptr(std.streambuf* self)
 	{
 		return StreambufGptr(self) + **(int**)((byte*)self + 48);
 	}
 
-	public static unsafe void StreambufGbump(std.aq* self, int _Off)
+	public static unsafe void StreambufGbump(std.streambuf* self, int _Off)
 	{
 		**(int**)((byte*)self + 48) -= _Off;
 		**(sbyte***)((byte*)self + 32) += _Off;
 	}
 
-	public static unsafe void StreambufSetg(std.aq* self, sbyte* _First, sbyte* _Next, sbyte* _Last)
+	public static unsafe void StreambufSetg(std.streambuf* self, sbyte* _First, sbyte* _Next, sbyte* _Last)
 	{
 		**(sbyte***)((byte*)self + 16) = _First;
 		**(sbyte***)((byte*)self + 32) = _Next;
 		**(int**)((byte*)self + 48) = (int)(_Last - _Next);
 	}
 
-	public static unsafe sbyte* StreambufEpptr(std.aq* self)
+	public static unsafe sbyte* StreambufEpptr(std.streambuf* self)
 	{
 		return StreambufPptr(self) + **(int**)((byte*)self + 52);
 	}
 
-	public static unsafe void StreambufPbump(std.aq* self, int _Off)
+	public static unsafe void StreambufPbump(std.streambuf* self, int _Off)
 	{
 		**(int**)((byte*)self + 52) -= _Off;
 		**(sbyte***)((byte*)self + 36) += _Off;
 	}
 
-	public static unsafe void StreambufSetp(std.aq* self, sbyte* _First, sbyte* _Last)
+	public static unsafe void StreambufSetp(std.streambuf* self, sbyte* _First, sbyte* _Last)
 	{
 		StreambufSetp(self, _First, _First, _Last);
 	}
 
-	public static unsafe void StreambufSetp(std.aq* self, sbyte* _First, sbyte* _Next, sbyte* _Last)
+	public static unsafe void StreambufSetp(std.streambuf* self, sbyte* _First, sbyte* _Next, sbyte* _Last)
 	{
 		**(sbyte***)((byte*)self + 20) = _First;
 		**(sbyte***)((byte*)self + 36) = _Next;
 		**(int**)((byte*)self + 52) = (int)(_Last - _Next);
 	}
 
-	public static unsafe std.c* StringbufStr(std.ba* self, std.c* result)
+	public static unsafe std.@string* StringbufStr(std.stringbuf* self, std.@string* result)
 	{
-		std.aq* buffer = (std.aq*)self;
+		std.streambuf* buffer = (std.streambuf*)self;
 		StringConstruct(result);
 		if ((*(int*)((byte*)self + 64) & 2) == 0 && StreambufPptr(buffer) != null)
 		{
@@ -191,24 +191,24 @@ internal partial class Module
 		return result;
 	}
 
-	public static unsafe void StringStreamDestroy(std.ag* self)
+	public static unsafe void StringStreamDestroy(std.stringstream* self)
 	{
-		std.ba* buffer = (std.ba*)((byte*)self - 72);
+		std.stringbuf* buffer = (std.stringbuf*)((byte*)self - 72);
 		StringbufTidy(buffer);
 		LocaleFree(*(std.locale**)((byte*)buffer + 56));
 		MutexDestroy((std._Mutex*)((byte*)buffer + 4));
 	}
 
-	public static unsafe void OstreamDestroy(std.l* self)
+	public static unsafe void OstreamDestroy(std.ostream* self)
 	{
 	}
 
-	public static unsafe void IosDestroy(std.ap* self)
+	public static unsafe void IosDestroy(std.ios* self)
 	{
 		IosBaseDestroy((std.ios_base*)self);
 	}
 
-	public static unsafe sbyte IosWiden(std.ap* self, int _Byte)
+	public static unsafe sbyte IosWiden(std.ios* self, int _Byte)
 	{
 		return (sbyte)_Byte;
 	}

@@ -564,7 +564,7 @@ internal partial class Module
 
 	public static unsafe sbyte* LogicErrorWhat(std.logic_error* self)
 	{
-		sbyte* result = StringCStr((std.c*)((byte*)self + 12));
+		sbyte* result = StringCStr((std.@string*)((byte*)self + 12));
 		return result;
 	}
 
@@ -619,7 +619,7 @@ internal partial class Module
 		}
 	}
 
-	public static unsafe void CtypeTidy(std.i* self)
+	public static unsafe void CtypeTidy(std.ctype* self)
 	{
 		if (0 < *(int*)((byte*)self + 20))
 		{
@@ -631,13 +631,13 @@ internal partial class Module
 		}
 	}
 
-	public static unsafe sbyte CtypeToLower(std.i* self, sbyte _Ch)
+	public static unsafe sbyte CtypeToLower(std.ctype* self, sbyte _Ch)
 	{
 		sbyte result = (sbyte)_Tolower((byte)_Ch, (_Ctypevec*)((byte*)self + 8));
 		return result;
 	}
 
-	public static unsafe sbyte* CtypeToLower(std.i* self, sbyte* _First, sbyte* _Last)
+	public static unsafe sbyte* CtypeToLower(std.ctype* self, sbyte* _First, sbyte* _Last)
 	{
 		for (; _First != _Last; _First++)
 		{
@@ -647,13 +647,13 @@ internal partial class Module
 		return result;
 	}
 
-	public static unsafe sbyte CtypeToUpper(std.i* self, sbyte _Ch)
+	public static unsafe sbyte CtypeToUpper(std.ctype* self, sbyte _Ch)
 	{
 		sbyte result = (sbyte)_Toupper((byte)_Ch, (_Ctypevec*)((byte*)self + 8));
 		return result;
 	}
 
-	public static unsafe sbyte* CtypeToUpper(std.i* self, sbyte* _First, sbyte* _Last)
+	public static unsafe sbyte* CtypeToUpper(std.ctype* self, sbyte* _First, sbyte* _Last)
 	{
 		for (; _First != _Last; _First++)
 		{
@@ -663,26 +663,26 @@ internal partial class Module
 		return result;
 	}
 
-	public static unsafe sbyte CtypeWiden(std.i* self, sbyte _Byte)
+	public static unsafe sbyte CtypeWiden(std.ctype* self, sbyte _Byte)
 	{
 		sbyte result = _Byte;
 		return result;
 	}
 
-	public static unsafe sbyte* CtypeWiden(std.i* self, sbyte* _First, sbyte* _Last, sbyte* _Dest)
+	public static unsafe sbyte* CtypeWiden(std.ctype* self, sbyte* _First, sbyte* _Last, sbyte* _Dest)
 	{
 		memcpy(_Dest, _First, (uint)((nint)_Last - (nint)_First));
 		sbyte* result = _Last;
 		return result;
 	}
 
-	public static unsafe sbyte CtypeNarrow(std.i* self, sbyte _Ch, sbyte unused)
+	public static unsafe sbyte CtypeNarrow(std.ctype* self, sbyte _Ch, sbyte unused)
 	{
 		sbyte result = _Ch;
 		return result;
 	}
 
-	public static unsafe sbyte* CtypeNarrow(std.i* self, sbyte* _First, sbyte* _Last, sbyte unused, sbyte* _Dest)
+	public static unsafe sbyte* CtypeNarrow(std.ctype* self, sbyte* _First, sbyte* _Last, sbyte unused, sbyte* _Dest)
 	{
 		memcpy(_Dest, _First, (uint)((nint)_Last - (nint)_First));
 		sbyte* result = _Last;
@@ -788,10 +788,10 @@ internal partial class Module
 		return result;
 	}
 
-	public static unsafe void StringStreamVbaseDestroy(std.ag* self)
+	public static unsafe void StringStreamVbaseDestroy(std.stringstream* self)
 	{
-		StringStreamDestroy((std.ag*)((byte*)self + 76));
-		IosDestroy((std.ap*)((byte*)self + 76));
+		StringStreamDestroy((std.stringstream*)((byte*)self + 76));
+		IosDestroy((std.ios*)((byte*)self + 76));
 	}
 
 	public static unsafe void* SoundBufferDelete(SoundBuffer* self, uint flags)
@@ -817,36 +817,36 @@ internal partial class Module
 		return result;
 	}
 
-	public static unsafe void StringDestroy(std.c* self)
+	public static unsafe void StringDestroy(std.@string* self)
 	{
 		StringTidy(self, true, 0u);
 	}
 
-	public static unsafe std.c* StringAssignOp(std.c* self, std.c* _Right)
+	public static unsafe std.@string* StringAssignOp(std.@string* self, std.@string* _Right)
 	{
-		std.c* result = StringAssign(self, _Right);
+		std.@string* result = StringAssign(self, _Right);
 		return result;
 	}
 
-	public static unsafe std.c* StringAssignOp(std.c* self, sbyte* _Ptr)
+	public static unsafe std.@string* StringAssignOp(std.@string* self, sbyte* _Ptr)
 	{
-		std.c* result = StringAssign(self, _Ptr);
+		std.@string* result = StringAssign(self, _Ptr);
 		return result;
 	}
 
-	public static unsafe sbyte* StringCStr(std.c* self)
+	public static unsafe sbyte* StringCStr(std.@string* self)
 	{
 		sbyte* result = StringConstPtr(self);
 		return result;
 	}
 
-	public static unsafe sbyte* StringData(std.c* self)
+	public static unsafe sbyte* StringData(std.@string* self)
 	{
 		sbyte* result = StringCStr(self);
 		return result;
 	}
 
-	public static unsafe uint StringSize(std.c* self)
+	public static unsafe uint StringSize(std.@string* self)
 	{
 		uint result = *(uint*)((byte*)self + 20);
 		return result;
@@ -857,7 +857,7 @@ internal partial class Module
 		DebugStringTidy(self, true, 0u);
 	}
 
-	public static unsafe void IosSetstate(std.ap* self, int _State, [MarshalAs(UnmanagedType.U1)] bool _Except)
+	public static unsafe void IosSetstate(std.ios* self, int _State, [MarshalAs(UnmanagedType.U1)] bool _Except)
 	{
 		if (_State != 0)
 		{
@@ -865,63 +865,63 @@ internal partial class Module
 		}
 	}
 
-	public static unsafe std.aq* IosRdbuf(std.ap* self)
+	public static unsafe std.streambuf* IosRdbuf(std.ios* self)
 	{
-		std.aq* result = *(std.aq**)((byte*)self + 40);
+		std.streambuf* result = *(std.streambuf**)((byte*)self + 40);
 		return result;
 	}
 
-	public static unsafe int StreambufOverflow(std.aq* self, int unused)
-	{
-		int result = Eof();
-		return result;
-	}
-
-	public static unsafe int StreambufPbackfail(std.aq* self, int unused)
+	public static unsafe int StreambufOverflow(std.streambuf* self, int unused)
 	{
 		int result = Eof();
 		return result;
 	}
 
-	public static unsafe int StreambufShowmanyc(std.aq* self)
+	public static unsafe int StreambufPbackfail(std.streambuf* self, int unused)
+	{
+		int result = Eof();
+		return result;
+	}
+
+	public static unsafe int StreambufShowmanyc(std.streambuf* self)
 	{
 		int result = 0;
 		return result;
 	}
 
-	public static unsafe int StreambufUnderflow(std.aq* self)
+	public static unsafe int StreambufUnderflow(std.streambuf* self)
 	{
 		int result = Eof();
 		return result;
 	}
 
-	public static unsafe std.am* StreambufSeekoff(std.aq* self, std.am* result, int unused1, int unused2, int unused3)
+	public static unsafe std.streampos* StreambufSeekoff(std.streambuf* self, std.streampos* result, int unused1, int unused2, int unused3)
 	{
 		StreamposConstruct(result, _BADOFF);
-		std.am* position = result;
+		std.streampos* position = result;
 		return position;
 	}
 
-	public static unsafe std.am* StreambufSeekpos(std.aq* self, std.am* result, std.am unused1, int unused2)
+	public static unsafe std.streampos* StreambufSeekpos(std.streambuf* self, std.streampos* result, std.streampos unused1, int unused2)
 	{
 		StreamposConstruct(result, _BADOFF);
-		std.am* position = result;
+		std.streampos* position = result;
 		return position;
 	}
 
-	public static unsafe std.aq* StreambufSetbuf(std.aq* self, sbyte* unused1, int unused2)
+	public static unsafe std.streambuf* StreambufSetbuf(std.streambuf* self, sbyte* unused1, int unused2)
 	{
-		std.aq* result = self;
+		std.streambuf* result = self;
 		return result;
 	}
 
-	public static unsafe int StreambufSync(std.aq* self)
+	public static unsafe int StreambufSync(std.streambuf* self)
 	{
 		int result = 0;
 		return result;
 	}
 
-	public static unsafe void StreambufImbue(std.aq* self, std.locale* unused)
+	public static unsafe void StreambufImbue(std.streambuf* self, std.locale* unused)
 	{
 	}
 
@@ -1065,16 +1065,16 @@ internal partial class Module
 		ObjVectorTidy(self);
 	}
 
-	public static unsafe std.c* StringStreamStr(std.ag* self, std.c* result)
+	public static unsafe std.@string* StringStreamStr(std.stringstream* self, std.@string* result)
 	{
-		StringbufStr((std.ba*)((byte*)self + 4), result);
-		std.c* text = result;
+		StringbufStr((std.stringbuf*)((byte*)self + 4), result);
+		std.@string* text = result;
 		return text;
 	}
 
-	public static unsafe int StringbufUnderflow(std.ba* self)
+	public static unsafe int StringbufUnderflow(std.stringbuf* self)
 	{
-		std.aq* buffer = (std.aq*)self;
+		std.streambuf* buffer = (std.streambuf*)self;
 		int result;
 		if (StreambufGptr(buffer) == null)
 		{
@@ -1100,9 +1100,9 @@ internal partial class Module
 		return result;
 	}
 
-	public static unsafe std.am* StringbufSeekoff(std.ba* self, std.am* result, int _Off, int _Way, int _Which)
+	public static unsafe std.streampos* StringbufSeekoff(std.stringbuf* self, std.streampos* result, int _Off, int _Way, int _Which)
 	{
-		std.aq* buffer = (std.aq*)self;
+		std.streambuf* buffer = (std.streambuf*)self;
 		if (StreambufPptr(buffer) != null && !((uint)(*(int*)((byte*)self + 60)) >= (nuint)StreambufPptr(buffer)))
 		{
 			*(int*)((byte*)self + 60) = (int)((nint)StreambufPptr(buffer));
@@ -1162,7 +1162,7 @@ internal partial class Module
 			_Off = _BADOFF;
 		}
 		StreamposConstruct(result, _Off);
-		std.am* position = result;
+		std.streampos* position = result;
 		return position;
 	}
 
@@ -1173,19 +1173,19 @@ internal partial class Module
 		return self;
 	}
 
-	public static unsafe void OstreamVbaseDestroy(std.l* self)
+	public static unsafe void OstreamVbaseDestroy(std.ostream* self)
 	{
-		OstreamDestroy((std.l*)((byte*)self + 4));
-		IosDestroy((std.ap*)((byte*)self + 4));
+		OstreamDestroy((std.ostream*)((byte*)self + 4));
+		IosDestroy((std.ios*)((byte*)self + 4));
 	}
 
-	public static unsafe std.c* StringAssign(std.c* self, std.c* _Right)
+	public static unsafe std.@string* StringAssign(std.@string* self, std.@string* _Right)
 	{
-		std.c* result = StringAssign(self, _Right, 0u, StringNpos);
+		std.@string* result = StringAssign(self, _Right, 0u, StringNpos);
 		return result;
 	}
 
-	public static unsafe std.c* StringAssign(std.c* self, std.c* _Right, uint _Roff, uint _Count)
+	public static unsafe std.@string* StringAssign(std.@string* self, std.@string* _Right, uint _Roff, uint _Count)
 	{
 		if (StringSize(_Right) < _Roff)
 		{
@@ -1206,17 +1206,17 @@ internal partial class Module
 			CharCopy(StringPtr(self), StringConstPtr(_Right) + _Roff, count);
 			StringEos(self, count);
 		}
-		std.c* result = self;
+		std.@string* result = self;
 		return result;
 	}
 
-	public static unsafe std.c* StringAssign(std.c* self, sbyte* _Ptr)
+	public static unsafe std.@string* StringAssign(std.@string* self, sbyte* _Ptr)
 	{
-		std.c* result = StringAssign(self, _Ptr, CharLength(_Ptr));
+		std.@string* result = StringAssign(self, _Ptr, CharLength(_Ptr));
 		return result;
 	}
 
-	public static unsafe void StringTidy(std.c* self, [MarshalAs(UnmanagedType.U1)] bool _Built, uint _Newsize)
+	public static unsafe void StringTidy(std.@string* self, [MarshalAs(UnmanagedType.U1)] bool _Built, uint _Newsize)
 	{
 		if (!_Built)
 		{
@@ -1234,7 +1234,7 @@ internal partial class Module
 		StringEos(self, _Newsize);
 	}
 
-	public static unsafe sbyte* StringConstPtr(std.c* self)
+	public static unsafe sbyte* StringConstPtr(std.@string* self)
 	{
 		sbyte* result;
 		if (16u <= (uint)(*(int*)((byte*)self + 24)))
@@ -1342,7 +1342,7 @@ internal partial class Module
 		return self;
 	}
 
-	public static unsafe void IosClear(std.ap* self, int _State, [MarshalAs(UnmanagedType.U1)] bool _Except)
+	public static unsafe void IosClear(std.ios* self, int _State, [MarshalAs(UnmanagedType.U1)] bool _Except)
 	{
 		int state;
 		if (*(int*)((byte*)self + 40) == 0)
@@ -1356,13 +1356,13 @@ internal partial class Module
 		IosBaseClear((std.ios_base*)self, state, _Except);
 	}
 
-	public static unsafe sbyte IosFill(std.ap* self)
+	public static unsafe sbyte IosFill(std.ios* self)
 	{
 		sbyte result = *(sbyte*)((byte*)self + 48);
 		return result;
 	}
 
-	public static unsafe void StreambufUnlock(std.aq* self)
+	public static unsafe void StreambufUnlock(std.streambuf* self)
 	{
 		MutexUnlock((std._Mutex*)((byte*)self + 4));
 	}
@@ -1697,9 +1697,9 @@ internal partial class Module
 		return self;
 	}
 
-	public static unsafe void StringbufTidy(std.ba* self)
+	public static unsafe void StringbufTidy(std.stringbuf* self)
 	{
-		std.aq* buffer = (std.aq*)self;
+		std.streambuf* buffer = (std.streambuf*)self;
 		if ((*(int*)((byte*)self + 64) & 1) != 0)
 		{
 			sbyte* end;
@@ -1720,7 +1720,7 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public static unsafe std.am* StreamposConstruct(std.am* self, int _Off)
+	public static unsafe std.streampos* StreamposConstruct(std.streampos* self, int _Off)
 	{
 		*(int*)self = _Off;
 		*(long*)((byte*)self + 8) = _Fpz;
@@ -1728,29 +1728,29 @@ internal partial class Module
 		return self;
 	}
 
-	public static unsafe int StreamposToOffset(std.am* self)
+	public static unsafe int StreamposToOffset(std.streampos* self)
 	{
 		int result = *(int*)self + (int)(*(long*)((byte*)self + 8));
 		return result;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static unsafe bool SentryOk(std.l.sentry* self)
+	public static unsafe bool SentryOk(std.ostream.sentry* self)
 	{
 		byte result = *((byte*)self + 4);
 		return result != 0;
 	}
 
 	[SpecialName]
-	public static unsafe std.an* OstreambufIteratorConstruct(std.an* self, std.aq* _Sb)
+	public static unsafe std.ostreambuf_iterator* OstreambufIteratorConstruct(std.ostreambuf_iterator* self, std.streambuf* _Sb)
 	{
 		*(sbyte*)self = 0;
-		*(std.aq**)((byte*)self + 4) = _Sb;
+		*(std.streambuf**)((byte*)self + 4) = _Sb;
 		return self;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static unsafe bool OstreambufIteratorFailed(std.an* self)
+	public static unsafe bool OstreambufIteratorFailed(std.ostreambuf_iterator* self)
 	{
 		byte result = *(byte*)self;
 		return result != 0;
@@ -1768,7 +1768,7 @@ internal partial class Module
 		return result;
 	}
 
-	public static unsafe std.c* StringErase(std.c* self, uint _Off, uint _Count)
+	public static unsafe std.@string* StringErase(std.@string* self, uint _Off, uint _Count)
 	{
 		if (*(uint*)((byte*)self + 20) < _Off)
 		{
@@ -1784,12 +1784,12 @@ internal partial class Module
 			uint newSize = *(uint*)((byte*)self + 20) - _Count;
 			StringEos(self, newSize);
 		}
-		std.c* result = self;
+		std.@string* result = self;
 		return result;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static unsafe bool StringGrow(std.c* self, uint _Newsize, [MarshalAs(UnmanagedType.U1)] bool _Trim)
+	public static unsafe bool StringGrow(std.@string* self, uint _Newsize, [MarshalAs(UnmanagedType.U1)] bool _Trim)
 	{
 		if (StringMaxSize(self) < _Newsize)
 		{
@@ -1820,7 +1820,7 @@ internal partial class Module
 		return result != 0;
 	}
 
-	public static unsafe sbyte* StringPtr(std.c* self)
+	public static unsafe sbyte* StringPtr(std.@string* self)
 	{
 		sbyte* result;
 		if (16u <= (uint)(*(int*)((byte*)self + 24)))
@@ -1911,17 +1911,17 @@ internal partial class Module
 		DebugFree(_Ptr);
 	}
 
-	public static unsafe std.l* IosTie(std.ap* self)
+	public static unsafe std.ostream* IosTie(std.ios* self)
 	{
-		std.l* result = *(std.l**)((byte*)self + 44);
+		std.ostream* result = *(std.ostream**)((byte*)self + 44);
 		return result;
 	}
 
-	public static unsafe void IosInit(std.ap* self, std.aq* _Strbuf, [MarshalAs(UnmanagedType.U1)] bool _Isstd)
+	public static unsafe void IosInit(std.ios* self, std.streambuf* _Strbuf, [MarshalAs(UnmanagedType.U1)] bool _Isstd)
 	{
 		IosBaseInit((std.ios_base*)self);
-		*(std.aq**)((byte*)self + 40) = _Strbuf;
-		*(std.l**)((byte*)self + 44) = null;
+		*(std.streambuf**)((byte*)self + 40) = _Strbuf;
+		*(std.ostream**)((byte*)self + 44) = null;
 		*(sbyte*)((byte*)self + 48) = IosWiden(self, 32);
 		if (*(int*)((byte*)self + 40) == 0)
 		{
@@ -1937,7 +1937,7 @@ internal partial class Module
 		}
 	}
 
-	public static unsafe void StreambufLock(std.aq* self)
+	public static unsafe void StreambufLock(std.streambuf* self)
 	{
 		MutexLock((std._Mutex*)((byte*)self + 4));
 	}
@@ -2082,9 +2082,9 @@ internal partial class Module
 		return result;
 	}
 
-	public static unsafe void StringbufInit(std.ba* self, sbyte* _Ptr, uint _Count, int _State)
+	public static unsafe void StringbufInit(std.stringbuf* self, sbyte* _Ptr, uint _Count, int _State)
 	{
-		std.aq* buffer = (std.aq*)self;
+		std.streambuf* buffer = (std.streambuf*)self;
 		*(int*)((byte*)self + 60) = 0;
 		*(int*)((byte*)self + 64) = _State;
 		if (_Count != 0 && (*(int*)((byte*)self + 64) & 6) != 6)
@@ -2108,7 +2108,7 @@ internal partial class Module
 		}
 	}
 
-	public static unsafe int StringbufGetState(std.ba* self, int _Mode)
+	public static unsafe int StringbufGetState(std.stringbuf* self, int _Mode)
 	{
 		int state = 0;
 		if ((_Mode & 1) == 0)
@@ -2127,7 +2127,7 @@ internal partial class Module
 		return result;
 	}
 
-	public static unsafe sbyte* NumPutFloatFormat(std.ao* self, sbyte* _Fmt, sbyte _Spec, int _Flags)
+	public static unsafe sbyte* NumPutFloatFormat(std.num_put* self, sbyte* _Fmt, sbyte _Spec, int _Flags)
 	{
 		sbyte* p = _Fmt;
 		*p = 37;
@@ -2177,7 +2177,7 @@ internal partial class Module
 		return result;
 	}
 
-	public static unsafe sbyte* NumPutIntFormat(std.ao* self, sbyte* _Fmt, sbyte* _Spec, int _Flags)
+	public static unsafe sbyte* NumPutIntFormat(std.num_put* self, sbyte* _Fmt, sbyte* _Spec, int _Flags)
 	{
 		sbyte* p = _Fmt;
 		*p = 37;
@@ -2280,40 +2280,40 @@ internal partial class Module
 		return result;
 	}
 
-	public static unsafe sbyte NumpunctDecimalPoint(std.bj* self)
+	public static unsafe sbyte NumpunctDecimalPoint(std.numpunct* self)
 	{
 		sbyte result = *(sbyte*)((byte*)self + 12);
 		return result;
 	}
 
-	public static unsafe sbyte NumpunctThousandsSep(std.bj* self)
+	public static unsafe sbyte NumpunctThousandsSep(std.numpunct* self)
 	{
 		sbyte result = *(sbyte*)((byte*)self + 13);
 		return result;
 	}
 
-	public static unsafe std.c* NumpunctGrouping(std.bj* self, std.c* result)
+	public static unsafe std.@string* NumpunctGrouping(std.numpunct* self, std.@string* result)
 	{
 		StringConstruct(result, *(int*)((byte*)self + 8));
-		std.c* text = result;
+		std.@string* text = result;
 		return text;
 	}
 
-	public static unsafe std.c* NumpunctFalseName(std.bj* self, std.c* result)
+	public static unsafe std.@string* NumpunctFalseName(std.numpunct* self, std.@string* result)
 	{
 		StringConstruct(result, *(int*)((byte*)self + 16));
-		std.c* text = result;
+		std.@string* text = result;
 		return text;
 	}
 
-	public static unsafe std.c* NumpunctTrueName(std.bj* self, std.c* result)
+	public static unsafe std.@string* NumpunctTrueName(std.numpunct* self, std.@string* result)
 	{
 		StringConstruct(result, *(int*)((byte*)self + 20));
-		std.c* text = result;
+		std.@string* text = result;
 		return text;
 	}
 
-	public static unsafe std.c* StringAppend(std.c* self, uint _Count, sbyte _Ch)
+	public static unsafe std.@string* StringAppend(std.@string* self, uint _Count, sbyte _Ch)
 	{
 		if ((uint)((int)StringNpos - *(int*)((byte*)self + 20)) <= _Count)
 		{
@@ -2328,11 +2328,11 @@ internal partial class Module
 				StringEos(self, newSize);
 			}
 		}
-		std.c* result = self;
+		std.@string* result = self;
 		return result;
 	}
 
-	public static unsafe std.c* StringInsert(std.c* self, uint _Off, uint _Count, sbyte _Ch)
+	public static unsafe std.@string* StringInsert(std.@string* self, uint _Off, uint _Count, sbyte _Ch)
 	{
 		if (*(uint*)((byte*)self + 20) < _Off)
 		{
@@ -2352,17 +2352,17 @@ internal partial class Module
 				StringEos(self, newSize);
 			}
 		}
-		std.c* result = self;
+		std.@string* result = self;
 		return result;
 	}
 
-	public static unsafe sbyte* StringAt(std.c* self, uint _Off)
+	public static unsafe sbyte* StringAt(std.@string* self, uint _Off)
 	{
 		sbyte* result = StringPtr(self) + _Off;
 		return result;
 	}
 
-	public static unsafe uint StringMaxSize(std.c* self)
+	public static unsafe uint StringMaxSize(std.@string* self)
 	{
 		uint allocatorMax = CharAllocatorMaxSize((std.ah*)self);
 		int result;
@@ -2378,7 +2378,7 @@ internal partial class Module
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static unsafe bool StringInside(std.c* self, sbyte* _Ptr)
+	public static unsafe bool StringInside(std.@string* self, sbyte* _Ptr)
 	{
 		int inside;
 		if ((nuint)(nint)_Ptr < (nuint)(nint)StringPtr(self) || (nuint)((nint)StringPtr(self) + *(int*)((byte*)self + 20)) <= (nuint)(nint)_Ptr)
@@ -2407,14 +2407,14 @@ internal partial class Module
 		return (uint)result;
 	}
 
-	public static unsafe void StreambufInit(std.aq* self)
+	public static unsafe void StreambufInit(std.streambuf* self)
 	{
 		*(sbyte**)((byte*)self + 16) = (sbyte*)((byte*)self + 8);
 		*(sbyte**)((byte*)self + 20) = (sbyte*)((byte*)self + 12);
 		*(sbyte**)((byte*)self + 32) = (sbyte*)((byte*)self + 24);
 		*(sbyte**)((byte*)self + 36) = (sbyte*)((byte*)self + 28);
-		*(std.l**)((byte*)self + 48) = (std.l*)((byte*)self + 40);
-		*(std.l**)((byte*)self + 52) = (std.l*)((byte*)self + 44);
+		*(std.ostream**)((byte*)self + 48) = (std.ostream*)((byte*)self + 40);
+		*(std.ostream**)((byte*)self + 52) = (std.ostream*)((byte*)self + 44);
 		StreambufSetp(self, null, null);
 		StreambufSetg(self, null, null, null);
 	}
@@ -2487,15 +2487,15 @@ internal partial class Module
 		return result;
 	}
 
-	public static unsafe std.an* OstreambufIteratorDeref(std.an* self)
+	public static unsafe std.ostreambuf_iterator* OstreambufIteratorDeref(std.ostreambuf_iterator* self)
 	{
-		std.an* result = self;
+		std.ostreambuf_iterator* result = self;
 		return result;
 	}
 
-	public static unsafe std.an* OstreambufIteratorIncrement(std.an* self)
+	public static unsafe std.ostreambuf_iterator* OstreambufIteratorIncrement(std.ostreambuf_iterator* self)
 	{
-		std.an* result = self;
+		std.ostreambuf_iterator* result = self;
 		return result;
 	}
 
@@ -2525,14 +2525,14 @@ internal partial class Module
 		return result;
 	}
 
-	public static unsafe void NumpunctTidy(std.bj* self)
+	public static unsafe void NumpunctTidy(std.numpunct* self)
 	{
 		DebugFree(*(sbyte**)((byte*)self + 8));
 		DebugFree(*(sbyte**)((byte*)self + 16));
 		DebugFree(*(sbyte**)((byte*)self + 20));
 	}
 
-	public static unsafe std.c* StringAppend(std.c* self, std.c* _Right, uint _Roff, uint _Count)
+	public static unsafe std.@string* StringAppend(std.@string* self, std.@string* _Right, uint _Roff, uint _Count)
 	{
 		if (StringSize(_Right) < _Roff)
 		{
@@ -2556,7 +2556,7 @@ internal partial class Module
 				StringEos(self, available);
 			}
 		}
-		std.c* result = self;
+		std.@string* result = self;
 		return result;
 	}
 
@@ -2766,27 +2766,27 @@ internal partial class Module
 		return result;
 	}
 
-	public static unsafe std.c* StringAppendOp(std.c* self, std.c* _Right)
+	public static unsafe std.@string* StringAppendOp(std.@string* self, std.@string* _Right)
 	{
-		std.c* result = StringAppend(self, _Right);
+		std.@string* result = StringAppend(self, _Right);
 		return result;
 	}
 
-	public static unsafe std.c* StringAppendOp(std.c* self, sbyte* _Ptr)
+	public static unsafe std.@string* StringAppendOp(std.@string* self, sbyte* _Ptr)
 	{
-		std.c* result = StringAppend(self, _Ptr);
+		std.@string* result = StringAppend(self, _Ptr);
 		return result;
 	}
 
-	public static unsafe std.c* StringAppend(std.c* self, std.c* _Right)
+	public static unsafe std.@string* StringAppend(std.@string* self, std.@string* _Right)
 	{
-		std.c* result = StringAppend(self, _Right, 0u, uint.MaxValue);
+		std.@string* result = StringAppend(self, _Right, 0u, uint.MaxValue);
 		return result;
 	}
 
-	public static unsafe std.c* StringAppend(std.c* self, sbyte* _Ptr)
+	public static unsafe std.@string* StringAppend(std.@string* self, sbyte* _Ptr)
 	{
-		std.c* result = StringAppend(self, _Ptr, CharLength(_Ptr));
+		std.@string* result = StringAppend(self, _Ptr, CharLength(_Ptr));
 		return result;
 	}
 
@@ -3183,13 +3183,13 @@ internal partial class Module
 	[SpecialName]
 	public static unsafe jlib.Control* ControlConstruct(jlib.Control* self)
 	{
-		StringConstruct((std.c*)((byte*)self + 24));
+		StringConstruct((std.@string*)((byte*)self + 24));
 		return self;
 	}
 
 	public static unsafe void ControlDestroy(jlib.Control* self)
 	{
-		StringDestroy((std.c*)((byte*)self + 24));
+		StringDestroy((std.@string*)((byte*)self + 24));
 	}
 
 	public static unsafe int FrameWindowProc(jlib.DxFrame* self, HWND__* hwnd, uint iMsg, uint wParam, int lParam)

@@ -333,7 +333,7 @@ namespace std
 
 	[StructLayout(LayoutKind.Sequential, Size = 128)]
 	[NativeCppClass]
-	internal struct ag
+	internal struct stringstream
 	{
 	}
 
@@ -357,31 +357,31 @@ namespace std
 
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
 	[NativeCppClass]
-	internal struct am
+	internal struct streampos
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
 	[NativeCppClass]
-	internal struct an
+	internal struct ostreambuf_iterator
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
 	[NativeCppClass]
-	internal struct ao
+	internal struct num_put
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 52)]
 	[NativeCppClass]
-	internal struct ap
+	internal struct ios
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 60)]
 	[NativeCppClass]
-	internal struct aq
+	internal struct streambuf
 	{
 	}
 
@@ -473,7 +473,7 @@ namespace std
 
 	[StructLayout(LayoutKind.Sequential, Size = 72)]
 	[NativeCppClass]
-	internal struct ba
+	internal struct stringbuf
 	{
 	}
 
@@ -515,7 +515,7 @@ namespace std
 
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
 	[NativeCppClass]
-	internal struct bj
+	internal struct numpunct
 	{
 	}
 
@@ -533,13 +533,13 @@ namespace std
 
 	[StructLayout(LayoutKind.Sequential, Size = 28)]
 	[NativeCppClass]
-	internal struct c
+	internal struct @string
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
 	[NativeCppClass]
-	internal struct i
+	internal struct ctype
 	{
 	}
 
@@ -551,7 +551,7 @@ namespace std
 
 	[StructLayout(LayoutKind.Sequential, Size = 56)]
 	[NativeCppClass]
-	internal struct l
+	internal struct ostream
 	{
 		[StructLayout(LayoutKind.Sequential, Size = 8)]
 		[NativeCppClass]

@@ -10,7 +10,7 @@ public unsafe class StringTests
 	{
 		jlib.Control control = default(jlib.Control);
 		Module.ControlConstruct(&control);
-		std.c* text = (std.c*)((byte*)(&control) + 24);
+		std.@string* text = (std.@string*)((byte*)(&control) + 24);
 		Assert.Equal("", new string(Module.StringCStr(text)));
 		fixed (byte* source = Encoding.ASCII.GetBytes(title + "\0"))
 		{
